@@ -1,0 +1,8 @@
+namespace EvtaroImporter.Model;
+
+/// <summary>
+/// NodeId must name a model node, or StructuralModel rejects it.
+/// </summary>
+public sealed record Support(string Id, string NodeId, Restraint Restraint);
+
+public sealed record Restraint(bool Fx, bool Fy, bool Fz, bool Mx, bool My, bool Mz);

@@ -1,0 +1,73 @@
+using EvtaroImporter.Model;
+
+namespace EvtaroImporter.Reading;
+
+/// <summary>The category of a surfaced (non-fatal) read problem (REQ-09).</summary>
+public enum ReadErrorSeverity
+{
+    /// <summary>
+    /// Info is the zero value, so default(ReadErrorSeverity) and any unset field read as Info.
+    /// Inserting a member above it changes that default and shifts every underlying number.
+    /// </summary>
+    Info,
+    /// <summary>
+    /// Warning is the highest category. There is no fatal level, because every ReadError records a
+    /// problem the read carries on past rather than throws for.
+    /// </summary>
+    Warning,
+}
+
+/// <summary>
+/// A surfaced read problem — carried in <see cref="ReadResult"/> /
+/// <see cref="PreviewResult"/>, never thrown for a bad individual entity (REQ-09).
+/// </summary>
+public sealed record ReadError(ReadErrorSeverity Severity, string Location, string Message);
+
+/// <summary>
+/// A construct the importer recognised but does not interpret (REQ-13): a
+/// modeller tools beam subdivision, in v1. Carried alongside the assembled model
+/// so the builder can skip it explicitly (INT-03), and so the sheets layout can
+/// surface the skip.
+/// </summary>
+public enum DeferredItemKind
+{
+    /// <summary>A subdivided member (REQ-13): a modeller tools beam chain.</summary>
+    SubdividedMember,
+}
+
+/// <summary>
+/// A construct the importer recognised but does not interpret (REQ-13). <paramref name="MemberId"/>
+/// is what the builder keys the skip on (INT-03 — the chain's first Mark ID);
+/// the rest are for reporting, including the internal node Mark IDs across the
+/// chain (plan.md § Key Decisions D9).
+/// </summary>
+public sealed record DeferredItem(
+    DeferredItemKind Kind,
+    string MemberId,
+    string Reason,
+    string Location,
+    string StartNodeId,
+    string EndNodeId,
+    string? Subject = null);
+
+/// <summary>
+/// The metadata a preview exposes without promoting the open connection — the
+/// available Basic Load Cases ("which files" client model) plus the file's
+/// NODE/MEMBER/LCOMB counts, so the GUI can render the setup panel (REQ-08,
+/// PRV-02/04/05).
+/// </summary>
+public sealed record PreviewResult(
+    IReadOnlyList<BasicLoadCasePreview> AvailableBlcs,
+    int NodeCount,
+    int MemberCount,
+    int CombinationCount,
+    IReadOnlyList<ReadError> Errors);
+
+/// <summary>A Basic Load Case in the open file — its identity and how it's classified.</summary>
+public sealed record BasicLoadCasePreview(string Name, LoadcaseType Type);
+
+/// <summary>The full read result — the assembled model plus any surfaced errors (REQ-09).</summary>
+public sealed record ReadResult(
+    StructuralModel Model,
+    IReadOnlyList<ReadError> Errors,
+    IReadOnlyList<DeferredItem> DeferredItems);
