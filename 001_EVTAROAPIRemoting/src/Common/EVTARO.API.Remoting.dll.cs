@@ -19,13 +19,13 @@ namespace EVTARO.API.Remoting.Common
                     return Country.Unknown;
                 case EVTARO.Rpc.Enums.Country.Worldwide:
                     return Country.Worldwide;
-                case EVTARO.Rpc.Enums.Country.USA:
+                case EVTARO.Rpc.Enums.Country.Usa:
                     return Country.USA;
                 case EVTARO.Rpc.Enums.Country.Canada:
                     return Country.Canada;
                 case EVTARO.Rpc.Enums.Country.SouthAfrica:
                     return Country.SouthAfrica;
-                case EVTARO.Rpc.Enums.Country.UK:
+                case EVTARO.Rpc.Enums.Country.Uk:
                     return Country.UK;
                 case EVTARO.Rpc.Enums.Country.Europe:
                     return Country.Europe;

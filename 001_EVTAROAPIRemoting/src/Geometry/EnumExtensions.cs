@@ -1,6 +1,6 @@
 using System.ComponentModel;
-using EVTARO.API.Common.Geometry;
-using SegmentTypeApi = EVTARO.API.Common.Geometry.SegmentType;
+using EVTARO.API.Remoting.Geometry;
+using SegmentTypeApi = EVTARO.API.Remoting.Geometry.SegmentType;
 
 namespace EVTARO.API.Remoting.Geometry
 {
@@ -15,13 +15,13 @@ namespace EVTARO.API.Remoting.Geometry
             switch (location)
             {
                 case EVTARO.Rpc.Geometry.Location.Unknown:
-                    return EVTARO.API.Common.Geometry.Location.Unknown;
+                    return EVTARO.API.Remoting.Geometry.Location.Unknown;
                 case EVTARO.Rpc.Geometry.Location.Start:
-                    return EVTARO.API.Common.Geometry.Location.Start;
+                    return EVTARO.API.Remoting.Geometry.Location.Start;
                 case EVTARO.Rpc.Geometry.Location.End:
-                    return EVTARO.API.Common.Geometry.Location.End;
+                    return EVTARO.API.Remoting.Geometry.Location.End;
                 case EVTARO.Rpc.Geometry.Location.Centre:
-                    return EVTARO.API.Common.Geometry.Location.Centre;
+                    return EVTARO.API.Remoting.Geometry.Location.Centre;
                 default:
                     // Reached for any numeric value the wire type does not name, such as one added
                     // by a newer service.
@@ -38,11 +38,11 @@ namespace EVTARO.API.Remoting.Geometry
             switch (orientation)
             {
                 case EVTARO.Rpc.Geometry.Orientation.Unknown:
-                    return EVTARO.API.Common.Geometry.Orientation.Unknown;
+                    return EVTARO.API.Remoting.Geometry.Orientation.Unknown;
                 case EVTARO.Rpc.Geometry.Orientation.Clockwise:
-                    return EVTARO.API.Common.Geometry.Orientation.Clockwise;
+                    return EVTARO.API.Remoting.Geometry.Orientation.Clockwise;
                 case EVTARO.Rpc.Geometry.Orientation.Counterclockwise:
-                    return EVTARO.API.Common.Geometry.Orientation.Counterclockwise;
+                    return EVTARO.API.Remoting.Geometry.Orientation.Counterclockwise;
                 default:
                     throw new InvalidEnumArgumentException();
             }
@@ -52,15 +52,15 @@ namespace EVTARO.API.Remoting.Geometry
         /// Inverse of the orientation ToApi; the two must list the same members so an orientation
         /// survives a round trip unchanged.
         /// </summary>
-        internal static EVTARO.Rpc.Geometry.Orientation ToRpc(this EVTARO.API.Common.Geometry.Orientation orientation)
+        internal static EVTARO.Rpc.Geometry.Orientation ToRpc(this EVTARO.API.Remoting.Geometry.Orientation orientation)
         {
             switch (orientation)
             {
-                case EVTARO.API.Common.Geometry.Orientation.Unknown:
+                case EVTARO.API.Remoting.Geometry.Orientation.Unknown:
                     return EVTARO.Rpc.Geometry.Orientation.Unknown;
-                case EVTARO.API.Common.Geometry.Orientation.Clockwise:
+                case EVTARO.API.Remoting.Geometry.Orientation.Clockwise:
                     return EVTARO.Rpc.Geometry.Orientation.Clockwise;
-                case EVTARO.API.Common.Geometry.Orientation.Counterclockwise:
+                case EVTARO.API.Remoting.Geometry.Orientation.Counterclockwise:
                     return EVTARO.Rpc.Geometry.Orientation.Counterclockwise;
                 default:
                     throw new InvalidEnumArgumentException();

@@ -1,5 +1,3 @@
-using EVTARO.API.Common.Geometry;
-
 namespace EVTARO.API.Remoting.Geometry
 {
     /// <summary>

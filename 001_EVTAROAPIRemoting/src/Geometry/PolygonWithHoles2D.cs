@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using EVTARO.API.Common.Geometry;
 using EVTARO.Rpc.Geometry;
 
 namespace EVTARO.API.Remoting.Geometry

@@ -865,7 +865,7 @@ namespace EVTARO.API.Remoting.Loading
           {
             return LoadSourceType.DecompositionWind;
           }
-        case Rpc.Loading.LoadSourceType.Analysis3dMeshForce:
+        case Rpc.Loading.LoadSourceType.Analysis3DMeshForce:
           {
             return LoadSourceType.Analysis3dMeshForce;
           }
@@ -1127,6 +1127,36 @@ namespace EVTARO.API.Remoting.Loading
         case SeismicCombinationValueType.StaticMinusSeismic:
           {
             return Rpc.Enums.SeismicCombinationValueType.StaticMinusSeismic;
+          }
+        default:
+          throw new InvalidEnumArgumentException();
+      }
+    }
+    #endregion
+
+    #region Tristate
+    /// <summary>
+    /// Converts the wire three-state value of a combination to the API type. Unlisted values throw.
+    /// </summary>
+    internal static Tristate ToApi(this Rpc.Loading.Tristate tristate)
+    {
+      switch (tristate)
+      {
+        case Rpc.Loading.Tristate.Unknown:
+          {
+            return Tristate.Unknown;
+          }
+        case Rpc.Loading.Tristate.None:
+          {
+            return Tristate.None;
+          }
+        case Rpc.Loading.Tristate.Negative:
+          {
+            return Tristate.Negative;
+          }
+        case Rpc.Loading.Tristate.Positive:
+          {
+            return Tristate.Positive;
           }
         default:
           throw new InvalidEnumArgumentException();

@@ -6,7 +6,7 @@ namespace EVTARO.API.Remoting.Solver
     /// <summary>
     /// Extension methods for converting between RPC and API enum types.
     /// </summary>
-    internal static class EnumExtensions
+    internal static partial class EnumExtensions
     {
         /// <summary>
         /// Maps a wire analysis type to its public form, one member to the same-named member. A
@@ -33,7 +33,7 @@ namespace EVTARO.API.Remoting.Solver
                     return AnalysisType.SecondOrderNonLinear;
                 case Rpc.Enums.AnalysisType.GrillageChaseDown:
                     return AnalysisType.GrillageChaseDown;
-                case Rpc.Enums.AnalysisType.FEChaseDown:
+                case Rpc.Enums.AnalysisType.FeChaseDown:
                     return AnalysisType.FEChaseDown;
                 case Rpc.Enums.AnalysisType.FirstOrderVibration:
                     return AnalysisType.FirstOrderVibration;
@@ -77,7 +77,7 @@ namespace EVTARO.API.Remoting.Solver
                 case AnalysisType.GrillageChaseDown:
                     return Rpc.Enums.AnalysisType.GrillageChaseDown;
                 case AnalysisType.FEChaseDown:
-                    return Rpc.Enums.AnalysisType.FEChaseDown;
+                    return Rpc.Enums.AnalysisType.FeChaseDown;
                 case AnalysisType.FirstOrderVibration:
                     return Rpc.Enums.AnalysisType.FirstOrderVibration;
                 case AnalysisType.SecondOrderBuckling:
@@ -109,9 +109,9 @@ namespace EVTARO.API.Remoting.Solver
                     return ModelEntityType.Unknown;
                 case Rpc.Solver.ModelEntityType.Node:
                     return ModelEntityType.Node;
-                case Rpc.Solver.ModelEntityType.Element1d:
+                case Rpc.Solver.ModelEntityType.Element1D:
                     return ModelEntityType.Element1d;
-                case Rpc.Solver.ModelEntityType.Element2d:
+                case Rpc.Solver.ModelEntityType.Element2D:
                     return ModelEntityType.Element2d;
                 case Rpc.Solver.ModelEntityType.Panel:
                     return ModelEntityType.Panel;
@@ -139,9 +139,9 @@ namespace EVTARO.API.Remoting.Solver
                 case ModelEntityType.Node:
                     return Rpc.Solver.ModelEntityType.Node;
                 case ModelEntityType.Element1d:
-                    return Rpc.Solver.ModelEntityType.Element1d;
+                    return Rpc.Solver.ModelEntityType.Element1D;
                 case ModelEntityType.Element2d:
-                    return Rpc.Solver.ModelEntityType.Element2d;
+                    return Rpc.Solver.ModelEntityType.Element2D;
                 case ModelEntityType.Panel:
                     return Rpc.Solver.ModelEntityType.Panel;
                 case ModelEntityType.Diaphragm:

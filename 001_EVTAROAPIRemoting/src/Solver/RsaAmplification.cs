@@ -1,5 +1,4 @@
 using EVTARO.Rpc;
-using EVTARO.Rpc.Helpers;
 
 using EVTARO.API.Remoting.Geometry;
 

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Grpc.Core;
 
 using EVTARO.Rpc;
-using EVTARO.Rpc.Helpers;
 
 using EVTARO.API.Remoting.Geometry;
 

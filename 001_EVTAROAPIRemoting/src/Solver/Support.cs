@@ -1,7 +1,6 @@
 using System.Linq;
 
 using EVTARO.Rpc;
-using EVTARO.Rpc.Helpers;
 
 using EVTARO.API.Remoting.Common;
 using EVTARO.API.Remoting.Geometry;

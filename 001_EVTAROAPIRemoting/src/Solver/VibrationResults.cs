@@ -3,7 +3,6 @@ using Grpc.Core;
 using System.Threading.Tasks;
 
 using EVTARO.Rpc;
-using EVTARO.Rpc.Helpers;
 
 namespace EVTARO.API.Remoting.Solver
 {

@@ -11,7 +11,7 @@ namespace EVTARO.API.Remoting.Structure
   /// </summary>
   internal sealed class SlopedConstructionPlane : ConstructionPlane, ISlopedConstructionPlane
   {
-    public SlopedConstructionPlane(int index,Rpc.SlopedConstructionPlane slopedConstructionPlane)
+    public SlopedConstructionPlane(int index,EVTARO.Rpc.Structure.SlopedConstructionPlane slopedConstructionPlane)
       : base(index, slopedConstructionPlane.BasePlane)
     {
       Slope = slopedConstructionPlane.Slope;

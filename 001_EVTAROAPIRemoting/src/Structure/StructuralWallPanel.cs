@@ -19,7 +19,7 @@ namespace EVTARO.API.Remoting.Structure
   /// </summary>
   internal sealed class StructuralWallPanel : IStructuralWallPanel
   {
-    public StructuralWallPanel(Rpc.StructuralWallPanel wallPanel)
+    public StructuralWallPanel(EVTARO.Rpc.Structure.StructuralWallPanel wallPanel)
     {
       Id = wallPanel.Id.ToApi();
       Thickness = wallPanel.Thickness;

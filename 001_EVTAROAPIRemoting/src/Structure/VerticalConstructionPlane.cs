@@ -9,7 +9,7 @@ namespace EVTARO.API.Remoting.Structure
   /// </summary>
   internal sealed class VerticalConstructionPlane : ConstructionPlane, IVerticalConstructionPlane
   {
-    public VerticalConstructionPlane(int index,Rpc.VerticalConstructionPlane verticalConstructionPlane)
+    public VerticalConstructionPlane(int index,EVTARO.Rpc.Structure.VerticalConstructionPlane verticalConstructionPlane)
       : base(index, verticalConstructionPlane.BasePlane)
     {
       // Converted through Segment3DBase.ToApi so that the concrete segment type is kept.

@@ -10,7 +10,7 @@ namespace EVTARO.API.Remoting.Structure
   /// </summary>
   internal sealed class WindWall : AreaElement, IWindWall
   {
-    public WindWall(int index,Rpc.WindWall windWall) : base(index,windWall.AreaElement)
+    public WindWall(int index,EVTARO.Rpc.Structure.WindWall windWall) : base(index,windWall.AreaElement)
     {
       // Gap and Solidity are copied unchecked, and any range rule on them is left to the sender.
       Name = windWall.Name;

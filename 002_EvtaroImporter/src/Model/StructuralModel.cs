@@ -8,7 +8,7 @@ using System.Linq;
 /// Validated once at construction: every id is unique within its own kind, and every
 /// cross-reference names an existing item. Any violation throws ArgumentException.
 /// </summary>
-public sealed class StructuralModel
+public sealed partial class StructuralModel
 {
     public IReadOnlyList<Node> Nodes { get; }
     public IReadOnlyList<Section> Sections { get; }

@@ -5,4 +5,4 @@ namespace EvtaroImporter.Model;
 /// </summary>
 public sealed record Support(string Id, string NodeId, Restraint Restraint);
 
-public sealed record Restraint(bool Fx, bool Fy, bool Fz, bool Mx, bool My, bool Mz);
+public sealed record Restraint(bool TranslationX, bool TranslationY, bool TranslationZ, bool RotationX, bool RotationY, bool RotationZ);

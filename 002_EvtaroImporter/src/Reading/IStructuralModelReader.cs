@@ -2,7 +2,16 @@ using EvtaroImporter.Model;
 
 namespace EvtaroImporter.Reading;
 
-/// <summary>The category of a surfaced (non-fatal) read problem (REQ-09).</summary>
+/// <summary>
+/// Two passes: a preview, then a full read restricted by blcsToInclude. Both are cancellable.
+/// </summary>
+public interface IStructuralModelReader
+{
+    Task<PreviewResult> ReadPreviewAsync(string sourcePath, CancellationToken ct);
+    Task<ReadResult> ReadFullAsync(string sourcePath, IReadOnlyCollection<string> blcsToInclude, CancellationToken ct);
+}
+
+/// <summary>The category of a surfaced read problem (REQ-09).</summary>
 public enum ReadErrorSeverity
 {
     /// <summary>
@@ -11,28 +20,39 @@ public enum ReadErrorSeverity
     /// </summary>
     Info,
     /// <summary>
-    /// Warning is the highest category. There is no fatal level, because every ReadError records a
-    /// problem the read carries on past rather than throws for.
+    /// A problem the read carries on past rather than throws for.
     /// </summary>
     Warning,
+    /// <summary>
+    /// Error is the highest category: the read stops and returns no model.
+    /// </summary>
+    Error,
 }
 
 /// <summary>
 /// A surfaced read problem — carried in <see cref="ReadResult"/> /
 /// <see cref="PreviewResult"/>, never thrown for a bad individual entity (REQ-09).
+/// Warnings and errors share this record, and Severity tells them apart.
 /// </summary>
 public sealed record ReadError(ReadErrorSeverity Severity, string Location, string Message);
 
 /// <summary>
 /// A construct the importer recognised but does not interpret (REQ-13): a
-/// modeller tools beam subdivision, in v1. Carried alongside the assembled model
-/// so the builder can skip it explicitly (INT-03), and so the sheets layout can
-/// surface the skip.
+/// modeller tools beam subdivision or a built-up section. Carried alongside the
+/// assembled model so the builder can skip it explicitly (INT-03), and so the
+/// sheets layout can surface the skip.
 /// </summary>
 public enum DeferredItemKind
 {
     /// <summary>A subdivided member (REQ-13): a modeller tools beam chain.</summary>
     SubdividedMember,
+    /// <summary>Rigid link / diaphragm constraint.</summary>
+    RigidLink,
+    /// <summary>Built-up section composed of several component shapes.</summary>
+    BuiltUpSection,
+    /// <summary>Any other RISA concept the reader doesn't translate; the Reason
+    /// has details.</summary>
+    Other,
 }
 
 /// <summary>
@@ -46,8 +66,8 @@ public sealed record DeferredItem(
     string MemberId,
     string Reason,
     string Location,
-    string StartNodeId,
-    string EndNodeId,
+    string? StartNodeId,
+    string? EndNodeId,
     string? Subject = null);
 
 /// <summary>
@@ -68,6 +88,6 @@ public sealed record BasicLoadCasePreview(string Name, LoadcaseType Type);
 
 /// <summary>The full read result — the assembled model plus any surfaced errors (REQ-09).</summary>
 public sealed record ReadResult(
-    StructuralModel Model,
+    StructuralModel? Model,
     IReadOnlyList<ReadError> Errors,
     IReadOnlyList<DeferredItem> DeferredItems);

@@ -11,5 +11,5 @@ public sealed record EquilibriumRow(
     double ReactionFx,
     double ReactionFy,
     double ReactionFz,
-    bool IsBalanced,
-    bool IsExpectedResidual);
+    bool Balanced,
+    bool FlaggedAsSelfWeightLoadcase);

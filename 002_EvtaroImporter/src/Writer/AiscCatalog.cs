@@ -4,6 +4,7 @@ using EVTARO.API.Remoting.Common;
 using EVTARO.API.Remoting.Materials;
 using EVTARO.API.Remoting.Sections;
 using EVTARO.API.Remoting.Structure;
+using SectionGroup = EVTARO.API.Remoting.Sections.SectionGroup;
 
 namespace EvtaroImporter.Writer;
 
@@ -26,7 +27,7 @@ internal sealed class AiscCatalog
         if (!_sectionsByGroup.TryGetValue(evtaroGroup, out var byName))
         {
             var sections = await _model.SectionFactory.GetNonParametricSectionsAsync(
-                EVTARO.API.Remoting.Common.HeadCode.A3, evtaroGroup, ct: ct);
+                EVTARO.API.Remoting.HeadCode.UnitedStatesAISC, evtaroGroup, ct: ct);
             // Ordinal matching means a catalog name must match the EVTARO long name exactly,
             // including case and spacing.
             byName = new Dictionary<string, ISection>(StringComparer.Ordinal);
@@ -47,7 +48,7 @@ internal sealed class AiscCatalog
         if (!_materialsByType.TryGetValue(evtaroType, out var byName))
         {
             var materials = await _model.MaterialFactory.GetMaterialsAsync(
-                EVTARO.API.Remoting.Common.HeadCode.A3, evtaroType, ct);
+                EVTARO.API.Remoting.HeadCode.UnitedStatesAISC, evtaroType, ct);
             byName = new Dictionary<string, IMaterial>(StringComparer.Ordinal);
             foreach (IMaterial m in materials)
                 byName.TryAdd(m.Name, m);

@@ -11,8 +11,4 @@ public interface IEvtaroWriter
         EvtaroWriterOptions? options = null);
 }
 
-/// <summary>
-/// EntityId is nullable, so an issue need not name an entity.
-/// </summary>
-public sealed record WriteIssue(string? EntityId, string Message, WriteIssueSeverity Severity);
 public enum WriteIssueSeverity { Error, Warning }

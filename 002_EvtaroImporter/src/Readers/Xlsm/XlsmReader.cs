@@ -172,14 +172,14 @@ public sealed class XlsmReader : IStructuralModelReader
         }
 
         var model = new StructuralModel(
-            Nodes: nodes,
-            Sections: sections,
-            Materials: materials,
-            Members: members,
-            Supports: supports,
-            Loadcases: blcs.Loadcases,
-            Loads: structuralLoadsLocal,
-            Combinations: combinations,
+            nodes: nodes,
+            sections: sections,
+            materials: materials,
+            members: members,
+            supports: supports,
+            loadcases: blcs.Loadcases,
+            loads: structuralLoadsLocal,
+            combinations: combinations,
             rigidLinks);
 
         return new ReadResult(model, collector.Errors, collector.DeferredItems);

@@ -47,10 +47,10 @@ internal static class MaterialKindMap
     /// </summary>
     public static MaterialType ToEvtaro(Model.MaterialKind k) => k switch
     {
-        Model.MaterialKind.Steel => MaterialType.ST_STEEL,
-        Model.MaterialKind.Concrete => MaterialType.ST_CONCRETE,
-        Model.MaterialKind.Timber => MaterialType.ST_TIMBER,
-        Model.MaterialKind.Other => MaterialType.ST_OTHER,
+        Model.MaterialKind.Steel => MaterialType.Steel,
+        Model.MaterialKind.Concrete => MaterialType.Concrete,
+        Model.MaterialKind.Timber => MaterialType.Timber,
+        Model.MaterialKind.Other => MaterialType.General,
         _ => throw new ArgumentOutOfRangeException(nameof(k), k, "Unknown MaterialKind"),
     };
 }
@@ -58,19 +58,19 @@ internal static class MaterialKindMap
 internal static class LoadcaseTypeMap
 {
     /// <summary>
-    /// Seismic goes to TLC_W_ISO and Other goes to TLC_DEAD, so two neutral types can end up as the
-    /// same EVTARO type.
+    /// Seismic goes to SeismicElf, Live and RoofLive both go to Imposed, and Other goes to Dead, so
+    /// two neutral types can end up as the same EVTARO type.
     /// </summary>
     public static LoadcaseType ToEvtaro(EvtaroImporter.Model.LoadcaseType t) => t switch
     {
-        EvtaroImporter.Model.LoadcaseType.Dead => LoadcaseType.TLC_DEAD,
-        EvtaroImporter.Model.LoadcaseType.Live => LoadcaseType.TLC_LIVE,
-        EvtaroImporter.Model.LoadcaseType.RoofLive => LoadcaseType.TLC_LIVE_ROOF,
-        EvtaroImporter.Model.LoadcaseType.Snow => LoadcaseType.TLC_SNOW,
-        EvtaroImporter.Model.LoadcaseType.Wind => LoadcaseType.TLC_WIND,
-        EvtaroImporter.Model.LoadcaseType.Seismic => LoadcaseType.TLC_W_ISO,
+        EvtaroImporter.Model.LoadcaseType.Dead => LoadcaseType.Dead,
+        EvtaroImporter.Model.LoadcaseType.Live => LoadcaseType.Imposed,
+        EvtaroImporter.Model.LoadcaseType.RoofLive => LoadcaseType.Imposed,
+        EvtaroImporter.Model.LoadcaseType.Snow => LoadcaseType.Snow,
+        EvtaroImporter.Model.LoadcaseType.Wind => LoadcaseType.Wind,
+        EvtaroImporter.Model.LoadcaseType.Seismic => LoadcaseType.SeismicElf,
         // No EVTARO equivalent for Other - Dead is the closest neutral slot.
-        EvtaroImporter.Model.LoadcaseType.Other => LoadcaseType.TLC_DEAD,
+        EvtaroImporter.Model.LoadcaseType.Other => LoadcaseType.Dead,
         _ => throw new ArgumentOutOfRangeException(nameof(t), t, "Unknown LoadcaseType"),
     };
 }
@@ -83,9 +83,9 @@ internal static class MemberTypeMap
     /// </summary>
     public static MemberType ToEvtaro(EvtaroImporter.Model.MemberType t) => t switch
     {
-        EvtaroImporter.Model.MemberType.Beam => MemberType.BEAM,
-        EvtaroImporter.Model.MemberType.Column => MemberType.COLUMN,
-        EvtaroImporter.Model.MemberType.Brace => MemberType.BRACE,
+        EvtaroImporter.Model.MemberType.Beam => MemberType.Beam,
+        EvtaroImporter.Model.MemberType.Column => MemberType.Column,
+        EvtaroImporter.Model.MemberType.Brace => MemberType.Brace,
         _ => throw new ArgumentOutOfRangeException(nameof(t), t, "Unknown MemberType"),
     };
 }
