@@ -27,7 +27,7 @@ public sealed class Application : IDisposable
     {
         _channel = channel;
         _client = new EvtaroRpcService.EvtaroRpcServiceClient(_channel);
-        _initializationTaskSource = new TaskCompletionSource<bool>();
+        _initializationTaskSource = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
         // The listener runs in the background from construction; Dispose waits on it.
         _eventListenerTask = Task.Run(EventReceiver);
     }

@@ -15,7 +15,8 @@ internal partial class StandInService : EvtaroRpcService.EvtaroRpcServiceBase
     private const string RpcVersion = "1.0";
 
     private readonly object _lock = new();
-    private readonly Dictionary<string, System.Threading.Channels.Channel<EventResponse>> _subscribers = new();
+    // By peer: applications in one process may share a connection, and so a peer.
+    private readonly Dictionary<string, List<System.Threading.Channels.Channel<EventResponse>>> _subscribers = new();
     private StandInDocument _document = NewDocument();
     private string _path = "";
 
@@ -47,7 +48,11 @@ internal partial class StandInService : EvtaroRpcService.EvtaroRpcServiceBase
         var events = System.Threading.Channels.Channel.CreateUnbounded<EventResponse>();
         lock (_lock)
         {
-            _subscribers[context.Peer] = events;
+            if (!_subscribers.TryGetValue(context.Peer, out var streams))
+            {
+                _subscribers[context.Peer] = streams = new();
+            }
+            streams.Add(events);
         }
         try
         {
@@ -63,7 +68,7 @@ internal partial class StandInService : EvtaroRpcService.EvtaroRpcServiceBase
         {
             lock (_lock)
             {
-                if (_subscribers.TryGetValue(context.Peer, out var current) && current == events)
+                if (_subscribers.TryGetValue(context.Peer, out var streams) && streams.Remove(events) && streams.Count == 0)
                 {
                     _subscribers.Remove(context.Peer);
                 }
@@ -75,9 +80,10 @@ internal partial class StandInService : EvtaroRpcService.EvtaroRpcServiceBase
     {
         lock (_lock)
         {
-            if (_subscribers.Remove(context.Peer, out var events))
+            // The request names no stream: every stream of the peer ends.
+            if (_subscribers.Remove(context.Peer, out var streams))
             {
-                events.Writer.TryComplete();
+                streams.ForEach(events => events.Writer.TryComplete());
             }
         }
         return Task.FromResult(new UnsubscribeEventResponse());
@@ -88,7 +94,7 @@ internal partial class StandInService : EvtaroRpcService.EvtaroRpcServiceBase
     {
         lock (_lock)
         {
-            foreach (var events in _subscribers.Values)
+            foreach (var events in _subscribers.Values.SelectMany(streams => streams))
             {
                 events.Writer.TryComplete();
             }
@@ -182,7 +188,7 @@ internal partial class StandInService : EvtaroRpcService.EvtaroRpcServiceBase
             EventId = eventType,
             ModelArgs = new ModelArgs { ModelId = _document.ModelId, Path = _path },
         };
-        foreach (var events in _subscribers.Values)
+        foreach (var events in _subscribers.Values.SelectMany(streams => streams))
         {
             events.Writer.TryWrite(item);
         }

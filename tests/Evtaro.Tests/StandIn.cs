@@ -10,9 +10,10 @@ public sealed class StandIn : IDisposable
 {
     private readonly Process _process;
 
-    public static string RepositoryRoot { get; } = FindRoot();
+    // The stand-in is built beside the tests (the test project references it), its sample with it.
+    private static readonly string StandInDirectory = AppContext.BaseDirectory.Replace("tests/Evtaro.Tests", "stubs/EvtaroStandIn").Replace("Evtaro.Tests", "EvtaroStandIn");
 
-    public static string SamplePath => Path.Combine(RepositoryRoot, "stubs", "EvtaroStandIn", "sample.json");
+    public static string SamplePath => Path.Combine(StandInDirectory, "sample.json");
 
     public int Port { get; }
 
@@ -26,7 +27,7 @@ public sealed class StandIn : IDisposable
             RedirectStandardInput = true,
             UseShellExecute = false,
         };
-        foreach (var arg in new[] { "run", "--no-build", "--project", Path.Combine(RepositoryRoot, "stubs", "EvtaroStandIn"), "--", "--port", "0", documentPath })
+        foreach (var arg in new[] { Path.Combine(StandInDirectory, "EvtaroStandIn.dll"), "--port", "0", documentPath })
         {
             start.ArgumentList.Add(arg);
         }
@@ -52,14 +53,5 @@ public sealed class StandIn : IDisposable
         _process.WaitForExit();
         _process.Dispose();
     }
-
-    private static string FindRoot()
-    {
-        var directory = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!File.Exists(Path.Combine(directory!.FullName, "Evtaro.sln")))
-        {
-            directory = directory.Parent;
-        }
-        return directory.FullName;
-    }
 }
+

@@ -1163,5 +1163,165 @@ namespace EVTARO.API.Remoting.Loading
       }
     }
     #endregion
+
+    #region LoadcaseType to Rpc
+    /// <summary>
+    /// Converts the API load case type to the wire type, the inverse of ToApi: SeismicElf goes as Seismic.
+    /// </summary>
+    internal static Rpc.Loading.LoadcaseType ToRpc(this LoadcaseType loadcaseType)
+    {
+      switch (loadcaseType)
+      {
+        case LoadcaseType.Unknown:
+          {
+            return Rpc.Loading.LoadcaseType.Unknown;
+          }
+        case LoadcaseType.Dead:
+          {
+            return Rpc.Loading.LoadcaseType.Dead;
+          }
+        case LoadcaseType.Imposed:
+          {
+            return Rpc.Loading.LoadcaseType.Imposed;
+          }
+        case LoadcaseType.Wind:
+          {
+            return Rpc.Loading.LoadcaseType.Wind;
+          }
+        case LoadcaseType.Snow:
+          {
+            return Rpc.Loading.LoadcaseType.Snow;
+          }
+        case LoadcaseType.SeismicElf:
+          {
+            return Rpc.Loading.LoadcaseType.Seismic;
+          }
+        case LoadcaseType.Temperature:
+          {
+            return Rpc.Loading.LoadcaseType.Temperature;
+          }
+        case LoadcaseType.Settlement:
+          {
+            return Rpc.Loading.LoadcaseType.Settlement;
+          }
+        case LoadcaseType.SeismicRsa:
+          {
+            return Rpc.Loading.LoadcaseType.SeismicRsa;
+          }
+        case LoadcaseType.SeismicRsaTorsion:
+          {
+            return Rpc.Loading.LoadcaseType.SeismicRsaTorsion;
+          }
+        default:
+          throw new InvalidEnumArgumentException();
+      }
+    }
+    #endregion
+
+    #region MemberLoadType to Rpc
+    /// <summary>
+    /// Converts the API member load type to the wire type by name.
+    /// </summary>
+    internal static Rpc.Loading.MemberLoadType ToRpc(this MemberLoadType memberLoadType)
+    {
+      switch (memberLoadType)
+      {
+        case MemberLoadType.Unknown:
+          {
+            return Rpc.Loading.MemberLoadType.Unknown;
+          }
+        case MemberLoadType.Force:
+          {
+            return Rpc.Loading.MemberLoadType.Force;
+          }
+        case MemberLoadType.Moment:
+          {
+            return Rpc.Loading.MemberLoadType.Moment;
+          }
+        case MemberLoadType.Udl:
+          {
+            return Rpc.Loading.MemberLoadType.Udl;
+          }
+        case MemberLoadType.Vdl:
+          {
+            return Rpc.Loading.MemberLoadType.Vdl;
+          }
+        case MemberLoadType.Trapezoidal:
+          {
+            return Rpc.Loading.MemberLoadType.Trapezoidal;
+          }
+        case MemberLoadType.FullUdl:
+          {
+            return Rpc.Loading.MemberLoadType.FullUdl;
+          }
+        case MemberLoadType.EccMoment:
+          {
+            return Rpc.Loading.MemberLoadType.EccMoment;
+          }
+        case MemberLoadType.UdTorsionMoment:
+          {
+            return Rpc.Loading.MemberLoadType.UdTorsionMoment;
+          }
+        case MemberLoadType.VdTorsionMoment:
+          {
+            return Rpc.Loading.MemberLoadType.VdTorsionMoment;
+          }
+        case MemberLoadType.FullUdTorsionMoment:
+          {
+            return Rpc.Loading.MemberLoadType.FullUdTorsionMoment;
+          }
+        default:
+          throw new InvalidEnumArgumentException();
+      }
+    }
+    #endregion
+
+    #region LoadDirectionGlobal
+    /// <summary>
+    /// A created member load's global direction goes as the wire's global load direction.
+    /// </summary>
+    internal static Rpc.Loading.LoadDirection ToRpc(this Create.MemberLoadParams.LoadDirectionGlobal direction)
+    {
+      switch (direction)
+      {
+        case Create.MemberLoadParams.LoadDirectionGlobal.X:
+          {
+            return Rpc.Loading.LoadDirection.Xg;
+          }
+        case Create.MemberLoadParams.LoadDirectionGlobal.Y:
+          {
+            return Rpc.Loading.LoadDirection.Yg;
+          }
+        case Create.MemberLoadParams.LoadDirectionGlobal.Z:
+          {
+            return Rpc.Loading.LoadDirection.Zg;
+          }
+        default:
+          throw new InvalidEnumArgumentException();
+      }
+    }
+    #endregion
+
+    #region ApplicableMeasuring
+    /// <summary>
+    /// Converts how a created member load is measured.
+    /// </summary>
+    internal static Rpc.Loading.DistanceMeasuring ToRpc(this Create.MemberLoadParams.ApplicableMeasuring measuring)
+    {
+      switch (measuring)
+      {
+        case Create.MemberLoadParams.ApplicableMeasuring.AlongElement:
+          {
+            return Rpc.Loading.DistanceMeasuring.AlongElement;
+          }
+        case Create.MemberLoadParams.ApplicableMeasuring.InProjection:
+          {
+            return Rpc.Loading.DistanceMeasuring.InProjection;
+          }
+        default:
+          throw new InvalidEnumArgumentException();
+      }
+    }
+    #endregion
   }
 }

@@ -190,6 +190,60 @@ namespace EVTARO.API.Remoting.Structure
         }
 
         /// <summary>
+        /// Converts a public member type to the remote one, the inverse of ToApi above.
+        /// </summary>
+        internal static Rpc.Structure.MemberType ToRpc(this MemberType memberType)
+        {
+            switch (memberType)
+            {
+                case MemberType.Unknown:
+                    return Rpc.Structure.MemberType.Unknown;
+                case MemberType.Beam:
+                    return Rpc.Structure.MemberType.Beam;
+                case MemberType.Column:
+                    return Rpc.Structure.MemberType.Column;
+                case MemberType.Brace:
+                    return Rpc.Structure.MemberType.Brace;
+                case MemberType.SteelJoist:
+                    return Rpc.Structure.MemberType.SteelJoist;
+                case MemberType.GablePost:
+                    return Rpc.Structure.MemberType.GablePost;
+                case MemberType.ParapetPost:
+                    return Rpc.Structure.MemberType.ParapetPost;
+                case MemberType.Tie:
+                    return Rpc.Structure.MemberType.Tie;
+                case MemberType.EavesBeam:
+                    return Rpc.Structure.MemberType.EavesBeam;
+                case MemberType.Purlin:
+                    return Rpc.Structure.MemberType.Purlin;
+                case MemberType.Rail:
+                    return Rpc.Structure.MemberType.Rail;
+                case MemberType.TrussMemberTop:
+                    return Rpc.Structure.MemberType.TrussMemberTop;
+                case MemberType.TrussMemberBottom:
+                    return Rpc.Structure.MemberType.TrussMemberBottom;
+                case MemberType.TrussMemberSide:
+                    return Rpc.Structure.MemberType.TrussMemberSide;
+                case MemberType.TrussInternal:
+                    return Rpc.Structure.MemberType.TrussInternal;
+                case MemberType.AnalysisElement:
+                    return Rpc.Structure.MemberType.AnalysisElement;
+                case MemberType.WallBeamElement:
+                    return Rpc.Structure.MemberType.WallBeamElement;
+                case MemberType.WallColumnElement:
+                    return Rpc.Structure.MemberType.WallColumnElement;
+                case MemberType.WallMeshBeamElement:
+                    return Rpc.Structure.MemberType.WallMeshBeamElement;
+                case MemberType.BearingWallBeam:
+                    return Rpc.Structure.MemberType.BearingWallBeam;
+                case MemberType.BearingWallColumn:
+                    return Rpc.Structure.MemberType.BearingWallColumn;
+                default:
+                    throw new InvalidEnumArgumentException();
+            }
+        }
+
+        /// <summary>
         /// Converts a remote mesh type; values other than the four listed throw.
         /// </summary>
         internal static MeshType ToApi(this Rpc.Enums.MeshType meshType)

@@ -11,7 +11,7 @@ using EVTARO.API.Remoting.Solver;
 namespace EVTARO.API.Remoting.Structure
 {
 	/// <summary>
-	/// Read-only view of a structural model held by a remote service; every fetch is asynchronous
+	/// View of a structural model held by a remote service, with the calls that add to it; every fetch is asynchronous
 	/// and returns a fresh sequence per call.
 	/// </summary>
 	public interface IModel
@@ -68,5 +68,36 @@ namespace EVTARO.API.Remoting.Structure
 		/// cancellation token, so the call cannot be cancelled from the client.
 		/// </summary>
 		Task<IEnumerable <EVTARO.API.Remoting.Solver.IModel>> GetSolverModelsAsync ( IEnumerable < AnalysisType > analysis);
+
+		// Catalogs
+		Sections.ISectionFactory SectionFactory { get; }
+		IMaterialFactory MaterialFactory { get; }
+
+		// Creation: each call adds to the model and returns what the model now holds.
+		Task<IConstructionPoint> CreateConstructionPointAsync(double x, double y, double z, CancellationToken cancellationToken = default);
+		/// <summary>
+		/// A member of one span. Section null and type MemberType.AnalysisElement for a rigid link.
+		/// Releases: the DegreeOfFreedom flags released at each end (Free = none).
+		/// </summary>
+		Task<IMember> CreateMemberAsync(MemberType type, IConstructionPoint start, IConstructionPoint end, Sections.ISection? section, IMaterial? material, double rotationAngle, DegreeOfFreedom startReleases, DegreeOfFreedom endReleases, CancellationToken cancellationToken = default);
+		Task<ISupport> CreateSupportAsync(IConstructionPoint point, DegreeOfFreedom restrained, CancellationToken cancellationToken = default);
+		Task<ILoadcase> CreateLoadcaseAsync(string name, LoadcaseType type, CancellationToken cancellationToken = default);
+		/// <summary>
+		/// Strength true: the factors are strength factors; false: service factors.
+		/// </summary>
+		Task<ICombination> CreateCombinationAsync(string name, IEnumerable<KeyValuePair<ILoadcase, double>> terms, bool strength, CancellationToken cancellationToken = default);
+		/// <summary>
+		/// A load on a span. load.Type Force: a point load at StartPosition with StartValue; otherwise
+		/// distributed from StartPosition to EndPosition (fractions of the span) with StartValue to EndValue.
+		/// </summary>
+		Task CreateMemberLoadAsync(IMemberSpan span, ILoadcase loadcase, Loading.Create.MemberLoadParams load, CancellationToken cancellationToken = default);
+		/// <summary>
+		/// A load at a construction point: global forces and moments.
+		/// </summary>
+		Task CreatePointLoadAsync(IConstructionPoint point, ILoadcase loadcase, double fx, double fy, double fz, double mx, double my, double mz, CancellationToken cancellationToken = default);
+		/// <summary>
+		/// Runs the analysis; true when it solved.
+		/// </summary>
+		Task<bool> RunAnalysisAsync(AnalysisType analysisType, CancellationToken cancellationToken = default);
 	}
 }

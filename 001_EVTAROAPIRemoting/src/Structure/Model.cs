@@ -21,9 +21,15 @@ namespace EVTARO.API.Remoting.Structure
         {
             _client = new WeakReference<EvtaroRpcService.EvtaroRpcServiceClient>(client);
             Id = id;
+            SectionFactory = new Sections.SectionFactory(client);
+            MaterialFactory = new Materials.MaterialFactory(client);
         }
 
         public Guid Id { get; }
+
+        public Sections.ISectionFactory SectionFactory { get; }
+
+        public Materials.IMaterialFactory MaterialFactory { get; }
 
         /// <summary>
         /// Null indices leave the request's indices empty, which asks for every entity.
@@ -257,6 +263,164 @@ namespace EVTARO.API.Remoting.Structure
             }
 
             return Solver.Model.GetAsync(client, Id, analysis);
+        }
+
+        public async Task<IConstructionPoint> CreateConstructionPointAsync(double x, double y, double z, CancellationToken cancellationToken = default)
+        {
+            if (!_client.TryGetTarget(out var client))
+            {
+                return null;
+            }
+
+            var request = new Rpc.Structure.CreateConstructionPointRequest
+            {
+                ModelId = Id.ToRpc(),
+                Coordinates = new Rpc.Geometry.Point3d { X = x, Y = y, Z = z }
+            };
+            var response = await client.CreateConstructionPointAsync(request, cancellationToken: cancellationToken);
+            return new ConstructionPoint(response.ConstructionPoint.Index, response.ConstructionPoint);
+        }
+
+        /// <summary>
+        /// The section and material go by name; the service takes them from its catalog.
+        /// </summary>
+        public async Task<IMember> CreateMemberAsync(MemberType type, IConstructionPoint start, IConstructionPoint end, Sections.ISection? section, Materials.IMaterial? material, double rotationAngle, DegreeOfFreedom startReleases, DegreeOfFreedom endReleases, CancellationToken cancellationToken = default)
+        {
+            if (!_client.TryGetTarget(out var client))
+            {
+                return null;
+            }
+
+            var request = new Rpc.Structure.CreateMemberRequest
+            {
+                ModelId = Id.ToRpc(),
+                Type = type.ToRpc(),
+                StartPointId = start.Id.ToRpc(),
+                EndPointId = end.Id.ToRpc(),
+                SectionName = section?.LongName ?? "",
+                MaterialName = material?.Name ?? "",
+                MaterialType = Materials.EnumExtensions.ToRpc(material?.Type ?? Materials.MaterialType.Unknown),
+                RotationAngle = rotationAngle,
+                StartReleases = (int)startReleases,
+                EndReleases = (int)endReleases
+            };
+            var response = await client.CreateMemberAsync(request, cancellationToken: cancellationToken);
+            return new Member(client, Id, response.Member.Index, response.Member);
+        }
+
+        public async Task<ISupport> CreateSupportAsync(IConstructionPoint point, DegreeOfFreedom restrained, CancellationToken cancellationToken = default)
+        {
+            if (!_client.TryGetTarget(out var client))
+            {
+                return null;
+            }
+
+            var request = new Rpc.Structure.CreateSupportRequest
+            {
+                ModelId = Id.ToRpc(),
+                PointId = point.Id.ToRpc(),
+                Restrained = (int)restrained
+            };
+            var response = await client.CreateSupportAsync(request, cancellationToken: cancellationToken);
+            return new Support(response.Support);
+        }
+
+        public async Task<ILoadcase> CreateLoadcaseAsync(string name, LoadcaseType type, CancellationToken cancellationToken = default)
+        {
+            if (!_client.TryGetTarget(out var client))
+            {
+                return null;
+            }
+
+            var request = new Rpc.Loading.CreateLoadcaseRequest
+            {
+                ModelId = Id.ToRpc(),
+                Name = name,
+                Type = type.ToRpc()
+            };
+            var response = await client.CreateLoadcaseAsync(request, cancellationToken: cancellationToken);
+            return new Loadcase(response.Loadcase);
+        }
+
+        public async Task<ICombination> CreateCombinationAsync(string name, IEnumerable<KeyValuePair<ILoadcase, double>> terms, bool strength, CancellationToken cancellationToken = default)
+        {
+            if (!_client.TryGetTarget(out var client))
+            {
+                return null;
+            }
+
+            var request = new Rpc.Loading.CreateCombinationRequest
+            {
+                ModelId = Id.ToRpc(),
+                Name = name,
+                Strength = strength
+            };
+            foreach (var term in terms)
+            {
+                request.LoadcaseIds.Add(term.Key.Id.ToRpc());
+                request.Factors.Add(term.Value);
+            }
+            var response = await client.CreateCombinationAsync(request, cancellationToken: cancellationToken);
+            return new Combination(client, Id, response.Combination);
+        }
+
+        public async Task CreateMemberLoadAsync(IMemberSpan span, ILoadcase loadcase, Loading.Create.MemberLoadParams load, CancellationToken cancellationToken = default)
+        {
+            if (!_client.TryGetTarget(out var client))
+            {
+                return;
+            }
+
+            var request = new Rpc.Loading.CreateMemberLoadRequest
+            {
+                ModelId = Id.ToRpc(),
+                SpanId = span.Id.ToRpc(),
+                LoadcaseId = loadcase.Id.ToRpc(),
+                Type = load.Type.ToRpc(),
+                Direction = load.Direction.ToRpc(),
+                Measuring = load.Measuring.ToRpc(),
+                StartPosition = load.StartPosition,
+                EndPosition = load.EndPosition,
+                StartValue = load.StartValue,
+                EndValue = load.EndValue
+            };
+            await client.CreateMemberLoadAsync(request, cancellationToken: cancellationToken);
+        }
+
+        public async Task CreatePointLoadAsync(IConstructionPoint point, ILoadcase loadcase, double fx, double fy, double fz, double mx, double my, double mz, CancellationToken cancellationToken = default)
+        {
+            if (!_client.TryGetTarget(out var client))
+            {
+                return;
+            }
+
+            var request = new Rpc.Loading.CreatePointLoadRequest
+            {
+                ModelId = Id.ToRpc(),
+                PointId = point.Id.ToRpc(),
+                LoadcaseId = loadcase.Id.ToRpc(),
+                Force = new Rpc.Solver.Force3d { Fx = fx, Fy = fy, Fz = fz, Mx = mx, My = my, Mz = mz }
+            };
+            await client.CreatePointLoadAsync(request, cancellationToken: cancellationToken);
+        }
+
+        /// <summary>
+        /// False when the client is gone.
+        /// </summary>
+        public async Task<bool> RunAnalysisAsync(AnalysisType analysisType, CancellationToken cancellationToken = default)
+        {
+            if (!_client.TryGetTarget(out var client))
+            {
+                return false;
+            }
+
+            var request = new Rpc.Solver.RunAnalysisRequest
+            {
+                ModelId = Id.ToRpc(),
+                AnalysisType = analysisType.ToRpc()
+            };
+            var response = await client.RunAnalysisAsync(request, cancellationToken: cancellationToken);
+            return response.Solved;
         }
     }
 }
