@@ -70,8 +70,9 @@ internal partial class StandInService
                     LinkElementSection = new LinkElementSection { SpringX = new(), SpringY = new(), SpringZ = new() },
                 },
                 RotationAngle = request.RotationAngle,
-                StartPointDegreesOfFreedom = request.StartReleases,
-                EndPointDegreesOfFreedom = request.EndReleases,
+                // A span's degrees of freedom are those it holds: all but the released ones.
+                StartPointDegreesOfFreedom = AllDegreesOfFreedom & ~request.StartReleases,
+                EndPointDegreesOfFreedom = AllDegreesOfFreedom & ~request.EndReleases,
                 Material = material,
             };
             _document.Members.Add(new StandInDocument.Types.StoredMember { Member = member, Spans = { span } });

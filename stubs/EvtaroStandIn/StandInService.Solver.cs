@@ -164,11 +164,12 @@ internal partial class StandInService
         return ModelOperationStatus.Success;
     }
 
-    // The stored reactions of a node for a loading's static results.
+    // The stored reactions of a node for a loading's static base results.
     private static IEnumerable<Force3d> Reactions(StoredSolverModel stored, Uuid loadingId, int node)
     {
         return stored.Results
-            .Where(results => results.LoadingId.Equals(loadingId) && results.SolverResultType == SolverResultType.Statics)
+            .Where(results => results.LoadingId.Equals(loadingId) && results.SolverResultType == SolverResultType.Statics
+                && results.LoadingResultType == EVTARO.Rpc.Enums.LoadingResultType.Base)
             .SelectMany(results => results.NodalForces)
             .Where(forces => forces.Type == NodalForceType.Reaction)
             .SelectMany(forces => forces.Forces)

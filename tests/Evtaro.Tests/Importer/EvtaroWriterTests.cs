@@ -43,6 +43,8 @@ public class EvtaroWriterTests(EvtaroWriterFixture fixture) : IClassFixture<Evta
     private static Task<StructuralModel> ReadWorkbook(Action<IXLWorksheet>? change = null) =>
         RisaWorkbook.Read(change, async path => (await new XlsmReader().ReadFullAsync(path, [], CancellationToken.None)).Model!);
 
+    private const DegreeOfFreedom Rigid = DegreeOfFreedom.Fx | DegreeOfFreedom.Fy | DegreeOfFreedom.Fz | DegreeOfFreedom.Mx | DegreeOfFreedom.My | DegreeOfFreedom.Mz;
+
     private static (double, double, double) Rounded(EVTARO.API.Remoting.Geometry.IPoint3D p) =>
         (Math.Round(p.X, 6), Math.Round(p.Y, 6), Math.Round(p.Z, 6));
 
@@ -62,7 +64,7 @@ public class EvtaroWriterTests(EvtaroWriterFixture fixture) : IClassFixture<Evta
         Assert.Equal(["W14X22", "W16X26", "HSS6X6X1/4"], spans.Select(s => s.ExtendedSection.Name));
         Assert.Equal(["A992 Gr.50", "A992 Gr.50", "A500 Gr.B Rect"], spans.Select(s => s.Material.Name));
         Assert.Equal(
-            [(DegreeOfFreedom.Free, DegreeOfFreedom.Free), (DegreeOfFreedom.Mx | DegreeOfFreedom.My | DegreeOfFreedom.Mz, DegreeOfFreedom.My | DegreeOfFreedom.Mz), (DegreeOfFreedom.Free, DegreeOfFreedom.Free)],
+            [(Rigid, Rigid), (Rigid & ~(DegreeOfFreedom.Mx | DegreeOfFreedom.My | DegreeOfFreedom.Mz), Rigid & ~(DegreeOfFreedom.My | DegreeOfFreedom.Mz)), (Rigid, Rigid)],
             spans.Select(s => (s.StartPointDegreesOfFreedom, s.EndPointDegreesOfFreedom)));
         var supports = (await evtaro.GetSupportsAsync()).ToList();
         Assert.Equal([(0, 0, 0), (6096, -1524, 3048)], supports.Select(s => Rounded(s.Coordinates)));

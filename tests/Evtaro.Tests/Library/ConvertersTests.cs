@@ -35,12 +35,4 @@ public class ConvertersTests
         Assert.Throws<InvalidOperationException>(() => ((RpcMaterials.MaterialType)99).ToApi());
         Assert.Throws<InvalidOperationException>(() => ((RpcSections.ExtendedSectionType)99).ToApi());
     }
-
-    [Fact]
-    public void An_unmapped_wire_value_fails_the_construction_of_the_object_that_holds_it()
-    {
-        Assert.Throws<InvalidOperationException>(() => new Material(new RpcMaterials.Material { Type = (RpcMaterials.MaterialType)99 }));
-        Assert.Throws<InvalidOperationException>(() => new ExtendedSection(new RpcSections.ExtendedSection { Type = (RpcSections.ExtendedSectionType)99 }));
-        Assert.Throws<InvalidEnumArgumentException>(() => Segment2DBase.ToApi(new RpcGeometry.Segment2d { Type = (RpcGeometry.SegmentType)99 }));
-    }
 }

@@ -6,7 +6,7 @@ using StructureModel = EVTARO.API.Remoting.Structure.IModel;
 namespace Evtaro.Tests.Library;
 
 /// <summary>The stand-in with the sample open, and its structure model read through the library.</summary>
-public sealed class SolverFixture : IAsyncLifetime
+public sealed class SampleFixture : IAsyncLifetime
 {
     private readonly StandIn _standIn = new();
     private Application? _application;
@@ -27,7 +27,11 @@ public sealed class SolverFixture : IAsyncLifetime
     }
 }
 
-public class SolverTests(SolverFixture fixture) : IClassFixture<SolverFixture>
+[CollectionDefinition("Sample")]
+public class SampleCollection : ICollectionFixture<SampleFixture>;
+
+[Collection("Sample")]
+public class SolverTests(SampleFixture fixture)
 {
     private static readonly Guid LoadcaseId = Guid.Parse("5a3c0f52-0000-4000-8000-000000000001");
 

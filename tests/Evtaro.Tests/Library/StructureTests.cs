@@ -5,30 +5,8 @@ using EVTARO.API.Remoting.Structure;
 
 namespace Evtaro.Tests.Library;
 
-/// <summary>The stand-in with the sample open, and its structure model read through the library.</summary>
-public sealed class StructureFixture : IAsyncLifetime
-{
-    private readonly StandIn _standIn = new();
-    private Application? _application;
-
-    public IModel Model { get; private set; } = null!;
-
-    public async Task InitializeAsync()
-    {
-        _application = await _standIn.ConnectAsync();
-        var document = await _application.OpenDocumentAsync(StandIn.SamplePath, false);
-        Model = await document.GetModelAsync();
-    }
-
-    public Task DisposeAsync()
-    {
-        _application?.Dispose();
-        _standIn.Dispose();
-        return Task.CompletedTask;
-    }
-}
-
-public class StructureTests(StructureFixture fixture) : IClassFixture<StructureFixture>
+[Collection("Sample")]
+public class StructureTests(SampleFixture fixture)
 {
     private static readonly Guid LoadcaseId = Guid.Parse("5a3c0f52-0000-4000-8000-000000000001");
     private static readonly Guid MemberId = Guid.Parse("5a3c0f52-0000-4000-8000-000000000101");

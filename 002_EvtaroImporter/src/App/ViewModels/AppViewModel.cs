@@ -234,6 +234,8 @@ public partial class AppViewModel : ObservableObject
         var ct = _fullCts.Token;
 
         ReadResult read;
+        // The scope is taken once, at the start: the loads read and the analysis follow the same one.
+        var runAnalysis = RunAnalysis;
         IsReadingFull = true;
         try
         {
@@ -281,7 +283,7 @@ public partial class AppViewModel : ObservableObject
             var evtaroModel = await document.GetModelAsync();
             AddStatus(StatusSeverity.Info, $"Writing into {document.Path}...");
 
-            var result = await new EvtaroWriter(evtaroModel, progress).WriteAsync(read.Model, RunAnalysis, ct);
+            var result = await new EvtaroWriter(evtaroModel, progress).WriteAsync(read.Model, runAnalysis, ct);
 
             foreach (var issue in result.Issues)
                 AddStatus(issue.Severity == WriteIssueSeverity.Error ? StatusSeverity.Error : StatusSeverity.Warning,
@@ -307,7 +309,8 @@ public partial class AppViewModel : ObservableObject
         }
         finally
         {
-            foreach (var application in applications) application.Dispose();
+            // Dispose waits for the event stream to end: off the UI thread.
+            await Task.Run(() => { foreach (var application in applications) application.Dispose(); });
             IsWriting = false;
         }
     }
