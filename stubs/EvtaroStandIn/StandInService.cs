@@ -17,6 +17,8 @@ internal partial class StandInService : EvtaroRpcService.EvtaroRpcServiceBase
     private readonly object _lock = new();
     // By peer: applications in one process may share a connection, and so a peer.
     private readonly Dictionary<string, List<System.Threading.Channels.Channel<EventResponse>>> _subscribers = new();
+    // Peers that unsubscribed before their stream arrived: that stream ends as soon as it does.
+    private readonly HashSet<string> _unsubscribedEarly = new();
     private StandInDocument _document = NewDocument();
     private string _path = "";
 
@@ -48,6 +50,10 @@ internal partial class StandInService : EvtaroRpcService.EvtaroRpcServiceBase
         var events = System.Threading.Channels.Channel.CreateUnbounded<EventResponse>();
         lock (_lock)
         {
+            if (_unsubscribedEarly.Remove(context.Peer))
+            {
+                return;
+            }
             if (!_subscribers.TryGetValue(context.Peer, out var streams))
             {
                 _subscribers[context.Peer] = streams = new();
@@ -84,6 +90,10 @@ internal partial class StandInService : EvtaroRpcService.EvtaroRpcServiceBase
             if (_subscribers.Remove(context.Peer, out var streams))
             {
                 streams.ForEach(events => events.Writer.TryComplete());
+            }
+            else
+            {
+                _unsubscribedEarly.Add(context.Peer);
             }
         }
         return Task.FromResult(new UnsubscribeEventResponse());
