@@ -54,12 +54,7 @@ namespace EVTARO.API.Remoting.Loading
     /// </summary>
     internal static async Task<IEnumerable<ICombination>> GetAsync(EvtaroRpcService.EvtaroRpcServiceClient client, Guid modelId, IEnumerable<int>? indices, CancellationToken cancellationToken)
     {
-      var request = new Rpc.Structure.GetEntitiesRequest { ModelId = modelId.ToRpc() };
-      if (indices != null)
-      {
-        request.Indices.Add(indices);
-      }
-
+      var request = Structure.Model.CreateRequest(modelId, indices);
       var response = await client.GetCombinationsAsync(request, cancellationToken: cancellationToken);
       return response.Combinations.Select(combination => new Combination(client, modelId, combination)).ToList<ICombination>();
     }

@@ -30,12 +30,7 @@ namespace EVTARO.API.Remoting.Loading
     /// </summary>
     internal static async Task<IEnumerable<IEnvelope>> GetAsync(EvtaroRpcService.EvtaroRpcServiceClient client, Guid modelId, IEnumerable<int>? indices, CancellationToken cancellationToken)
     {
-      var request = new Rpc.Structure.GetEntitiesRequest { ModelId = modelId.ToRpc() };
-      if (indices != null)
-      {
-        request.Indices.Add(indices);
-      }
-
+      var request = Structure.Model.CreateRequest(modelId, indices);
       var response = await client.GetEnvelopesAsync(request, cancellationToken: cancellationToken);
       return response.Envelopes.Select(envelope => new Envelope(envelope)).ToList<IEnvelope>();
     }

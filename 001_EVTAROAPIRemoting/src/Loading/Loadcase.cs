@@ -32,12 +32,7 @@ namespace EVTARO.API.Remoting.Loading
     /// </summary>
     internal static async Task<IEnumerable<ILoadcase>> GetAsync(EvtaroRpcService.EvtaroRpcServiceClient client, Guid modelId, IEnumerable<int>? indices, CancellationToken cancellationToken)
     {
-      var request = new Rpc.Structure.GetEntitiesRequest { ModelId = modelId.ToRpc() };
-      if (indices != null)
-      {
-        request.Indices.Add(indices);
-      }
-
+      var request = Structure.Model.CreateRequest(modelId, indices);
       var response = await client.GetLoadcasesAsync(request, cancellationToken: cancellationToken);
       return response.Loadcases.Select(loadcase => new Loadcase(loadcase)).ToList<ILoadcase>();
     }

@@ -34,9 +34,9 @@ namespace EVTARO.API.Remoting.Structure
         /// <summary>
         /// Null indices leave the request's indices empty, which asks for every entity.
         /// </summary>
-        private Rpc.Structure.GetEntitiesRequest CreateRequest(IEnumerable<int> indices)
+        internal static Rpc.Structure.GetEntitiesRequest CreateRequest(Guid modelId, IEnumerable<int>? indices)
         {
-            var request = new Rpc.Structure.GetEntitiesRequest { ModelId = Id.ToRpc() };
+            var request = new Rpc.Structure.GetEntitiesRequest { ModelId = modelId.ToRpc() };
             if (indices != null)
             {
                 request.Indices.AddRange(indices);
@@ -67,7 +67,7 @@ namespace EVTARO.API.Remoting.Structure
                 return Enumerable.Empty<IConstructionPoint>();
             }
 
-            var response = await client.GetConstructionPointsAsync(CreateRequest(indices), cancellationToken: cancellationToken);
+            var response = await client.GetConstructionPointsAsync(CreateRequest(Id, indices), cancellationToken: cancellationToken);
             return response.ConstructionPoints.Select(point => (IConstructionPoint)new ConstructionPoint(point.Index, point)).ToList();
         }
 
@@ -78,7 +78,7 @@ namespace EVTARO.API.Remoting.Structure
                 return Enumerable.Empty<IConstructionPointGroup>();
             }
 
-            var response = await client.GetConstructionPointGroupsAsync(CreateRequest(indices), cancellationToken: cancellationToken);
+            var response = await client.GetConstructionPointGroupsAsync(CreateRequest(Id, indices), cancellationToken: cancellationToken);
             return response.ConstructionPointGroups.Select(group => (IConstructionPointGroup)new ConstructionPointGroup(group.Index, group)).ToList();
         }
 
@@ -89,7 +89,7 @@ namespace EVTARO.API.Remoting.Structure
                 return Enumerable.Empty<IHorizontalConstructionPlane>();
             }
 
-            var response = await client.GetLevelsAsync(CreateRequest(indices), cancellationToken: cancellationToken);
+            var response = await client.GetLevelsAsync(CreateRequest(Id, indices), cancellationToken: cancellationToken);
             return response.Levels.Select(level => (IHorizontalConstructionPlane)new HorizontalConstructionPlane(level.Index, level)).ToList();
         }
 
@@ -100,7 +100,7 @@ namespace EVTARO.API.Remoting.Structure
                 return Enumerable.Empty<IVerticalConstructionPlane>();
             }
 
-            var response = await client.GetFramesAsync(CreateRequest(indices), cancellationToken: cancellationToken);
+            var response = await client.GetFramesAsync(CreateRequest(Id, indices), cancellationToken: cancellationToken);
             return response.Frames.Select(frame => (IVerticalConstructionPlane)new VerticalConstructionPlane(frame.Index, frame)).ToList();
         }
 
@@ -111,7 +111,7 @@ namespace EVTARO.API.Remoting.Structure
                 return Enumerable.Empty<ISlopedConstructionPlane>();
             }
 
-            var response = await client.GetSlopesAsync(CreateRequest(indices), cancellationToken: cancellationToken);
+            var response = await client.GetSlopesAsync(CreateRequest(Id, indices), cancellationToken: cancellationToken);
             return response.Slopes.Select(slope => (ISlopedConstructionPlane)new SlopedConstructionPlane(slope.Index, slope)).ToList();
         }
 
@@ -152,7 +152,7 @@ namespace EVTARO.API.Remoting.Structure
                 return Enumerable.Empty<IMember>();
             }
 
-            var response = await client.GetMembersAsync(CreateRequest(indices), cancellationToken: cancellationToken);
+            var response = await client.GetMembersAsync(CreateRequest(Id, indices), cancellationToken: cancellationToken);
             return response.Members.Select(member => (IMember)new Member(client, Id, member.Index, member)).ToList();
         }
 
@@ -163,7 +163,7 @@ namespace EVTARO.API.Remoting.Structure
                 return Enumerable.Empty<ISlab>();
             }
 
-            var response = await client.GetSlabsAsync(CreateRequest(indices), cancellationToken: cancellationToken);
+            var response = await client.GetSlabsAsync(CreateRequest(Id, indices), cancellationToken: cancellationToken);
             return response.Slabs.Select(slab => (ISlab)new Slab(slab.Index, slab)).ToList();
         }
 
@@ -174,7 +174,7 @@ namespace EVTARO.API.Remoting.Structure
                 return Enumerable.Empty<ISlabItem>();
             }
 
-            var response = await client.GetSlabItemsAsync(CreateRequest(indices), cancellationToken: cancellationToken);
+            var response = await client.GetSlabItemsAsync(CreateRequest(Id, indices), cancellationToken: cancellationToken);
             return response.SlabItems.Select(slabItem => (ISlabItem)new SlabItem(slabItem.Index, slabItem)).ToList();
         }
 
@@ -185,7 +185,7 @@ namespace EVTARO.API.Remoting.Structure
                 return Enumerable.Empty<ISlabOpening>();
             }
 
-            var response = await client.GetSlabOpeningsAsync(CreateRequest(indices), cancellationToken: cancellationToken);
+            var response = await client.GetSlabOpeningsAsync(CreateRequest(Id, indices), cancellationToken: cancellationToken);
             return response.SlabOpenings.Select(opening => (ISlabOpening)new SlabOpening(opening.Index, opening)).ToList();
         }
 
@@ -196,7 +196,7 @@ namespace EVTARO.API.Remoting.Structure
                 return Enumerable.Empty<IRoof>();
             }
 
-            var response = await client.GetRoofsAsync(CreateRequest(indices), cancellationToken: cancellationToken);
+            var response = await client.GetRoofsAsync(CreateRequest(Id, indices), cancellationToken: cancellationToken);
             return response.Roofs.Select(roof => (IRoof)new Roof(roof.Index, roof)).ToList();
         }
 
@@ -207,7 +207,7 @@ namespace EVTARO.API.Remoting.Structure
                 return Enumerable.Empty<IStructuralWall>();
             }
 
-            var response = await client.GetStructuralWallsAsync(CreateRequest(indices), cancellationToken: cancellationToken);
+            var response = await client.GetStructuralWallsAsync(CreateRequest(Id, indices), cancellationToken: cancellationToken);
             return response.StructuralWalls.Select(wall => (IStructuralWall)new StructuralWall(wall.Index, wall)).ToList();
         }
 
@@ -218,7 +218,7 @@ namespace EVTARO.API.Remoting.Structure
                 return Enumerable.Empty<ISlabPatch>();
             }
 
-            var response = await client.GetSlabPatchesAsync(CreateRequest(indices), cancellationToken: cancellationToken);
+            var response = await client.GetSlabPatchesAsync(CreateRequest(Id, indices), cancellationToken: cancellationToken);
             return response.SlabPatches.Select(patch => (ISlabPatch)new SlabPatch(patch.Index, patch)).ToList();
         }
 
@@ -229,7 +229,7 @@ namespace EVTARO.API.Remoting.Structure
                 return Enumerable.Empty<IWindWall>();
             }
 
-            var response = await client.GetWindWallsAsync(CreateRequest(indices), cancellationToken: cancellationToken);
+            var response = await client.GetWindWallsAsync(CreateRequest(Id, indices), cancellationToken: cancellationToken);
             return response.WindWalls.Select(windWall => (IWindWall)new WindWall(windWall.Index, windWall)).ToList();
         }
 
@@ -240,7 +240,7 @@ namespace EVTARO.API.Remoting.Structure
                 return Enumerable.Empty<ISupport>();
             }
 
-            var response = await client.GetSupportsAsync(CreateRequest(indices), cancellationToken: cancellationToken);
+            var response = await client.GetSupportsAsync(CreateRequest(Id, indices), cancellationToken: cancellationToken);
             return response.Supports.Select(support => (ISupport)new Support(support)).ToList();
         }
 
@@ -251,7 +251,7 @@ namespace EVTARO.API.Remoting.Structure
                 return Enumerable.Empty<IPile>();
             }
 
-            var response = await client.GetPilesAsync(CreateRequest(indices), cancellationToken: cancellationToken);
+            var response = await client.GetPilesAsync(CreateRequest(Id, indices), cancellationToken: cancellationToken);
             return response.Piles.Select(pile => (IPile)new Pile(pile.Index, pile)).ToList();
         }
 

@@ -217,17 +217,10 @@ public sealed class EvtaroWriter : IEvtaroWriter
         ctx.Report("Reading the support reactions");
         var solverModel = (await ctx.Model.GetSolverModelsAsync([AnalysisType.FirstOrderLinear])).First();
         var results = await (await solverModel.GetResultsAsync()).GetAnalysis3DAsync();
-        var solved = (await results.GetSolvedLoadingAsync()).ToHashSet();
         var totals = new List<LoadcaseReactionTotal>();
         foreach (var loadcase in model.Loadcases)
         {
-            var id = ctx.LoadcasesById[loadcase.Id].Id;
-            if (!solved.Contains(id))
-            {
-                ctx.Issues.AddWarning($"Loadcase '{loadcase.Name}'", "The analysis has no results for this loadcase");
-                continue;
-            }
-            var reactions = (await results.GetNodalReactionAsync(id, LoadingResultType.Base, null!)).ToList();
+            var reactions = (await results.GetNodalReactionAsync(ctx.LoadcasesById[loadcase.Id].Id, LoadingResultType.Base, null!)).ToList();
             totals.Add(new LoadcaseReactionTotal(loadcase.Name,
                 reactions.Sum(r => r.Force.Fx), reactions.Sum(r => r.Force.Fy), reactions.Sum(r => r.Force.Fz)));
         }
