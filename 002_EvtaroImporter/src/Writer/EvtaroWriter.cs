@@ -51,6 +51,8 @@ public sealed class EvtaroWriter : IEvtaroWriter
         }
         catch (Exception ex) when (ex is not OperationCanceledException)
         {
+            // A cancelled call comes back from EVTARO as an RpcException: it is a cancellation still.
+            ct.ThrowIfCancellationRequested();
             issues.AddError("EVTARO", ex.Message);
         }
         return new WriteResult(!issues.HasErrors, issues.Issues, analysis, ctx.DeferredItems);

@@ -150,4 +150,20 @@ public class EvtaroWriterTests(EvtaroWriterFixture fixture) : IClassFixture<Evta
         Assert.Contains("W14X999", error.Message);
         Assert.Empty(await evtaro.GetConstructionPointsAsync());
     }
+
+    /// <summary>Cancels its source when the writer reports a message starting with the given text.</summary>
+    private sealed class CancelOn(string start, CancellationTokenSource source) : IProgress<string>
+    {
+        public void Report(string value) { if (value.StartsWith(start)) source.Cancel(); }
+    }
+
+    [Fact]
+    public async Task A_write_cancelled_while_writing_members_ends_as_a_cancellation()
+    {
+        using var source = new CancellationTokenSource();
+        var model = await ReadWorkbook();
+        var writer = new EvtaroWriter(await fixture.NewModelAsync(), new CancelOn("Writing 3 members", source));
+
+        await Assert.ThrowsAnyAsync<OperationCanceledException>(() => writer.WriteAsync(model, true, source.Token));
+    }
 }
