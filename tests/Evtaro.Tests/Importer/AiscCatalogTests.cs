@@ -1,19 +1,15 @@
 using EvtaroImporter.Model;
 using EvtaroImporter.Writer;
+using Evtaro.Tests.Library;
 
 namespace Evtaro.Tests.Importer;
 
-public class AiscCatalogTests
+public class AiscCatalogTests(CreationFixture fixture) : IClassFixture<CreationFixture>
 {
     [Fact]
     public async Task The_catalog_finds_sections_and_materials_by_name_through_the_stand_in()
     {
-        var path = Path.Combine(Path.GetTempPath(), $"catalog-{Guid.NewGuid():N}.json");
-        File.WriteAllText(path, "{}");
-        using var standIn = new StandIn(path);
-        File.Delete(path);
-        using var application = await standIn.ConnectAsync();
-        var catalog = new AiscCatalog(await (await application.GetDocumentAsync()).GetModelAsync());
+        var catalog = new AiscCatalog(await fixture.OpenEmptyAsync());
 
         var section = await catalog.FindSectionAsync(new Section("HSS6X6X1/4", "HSS6X6X1/4", SectionGroup.SquareHss), default);
         Assert.Equal("HSS6X6X1/4", section?.LongName);

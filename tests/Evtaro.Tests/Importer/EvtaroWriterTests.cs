@@ -3,7 +3,7 @@ using EvtaroImporter.Model;
 using EvtaroImporter.Readers.Xlsm;
 using EvtaroImporter.Verification;
 using EvtaroImporter.Writer;
-using Application = EVTARO.API.Remoting.Application;
+using Evtaro.Tests.Library;
 using DegreeOfFreedom = EVTARO.API.Remoting.Solver.DegreeOfFreedom;
 using Direction = EVTARO.API.Remoting.Solver.Direction;
 using SpringStiffness = EVTARO.API.Remoting.Solver.SpringStiffness;
@@ -13,32 +13,7 @@ using IModel = EVTARO.API.Remoting.Structure.IModel;
 
 namespace Evtaro.Tests.Importer;
 
-/// <summary>One stand-in for the writer's tests; each test opens an empty document of its own.</summary>
-public sealed class EvtaroWriterFixture : IAsyncLifetime
-{
-    private readonly string _path = Path.Combine(Path.GetTempPath(), $"writer-{Guid.NewGuid():N}.json");
-    private StandIn _standIn = null!;
-    private Application _application = null!;
-
-    public async Task InitializeAsync()
-    {
-        File.WriteAllText(_path, "{}");
-        _standIn = new StandIn(_path);
-        _application = await _standIn.ConnectAsync();
-    }
-
-    public async Task<IModel> NewModelAsync() => await (await _application.OpenDocumentAsync(_path, false)).GetModelAsync();
-
-    public Task DisposeAsync()
-    {
-        _application.Dispose();
-        _standIn.Dispose();
-        File.Delete(_path);
-        return Task.CompletedTask;
-    }
-}
-
-public class EvtaroWriterTests(EvtaroWriterFixture fixture) : IClassFixture<EvtaroWriterFixture>
+public class EvtaroWriterTests(CreationFixture fixture) : IClassFixture<CreationFixture>
 {
     private static Task<StructuralModel> ReadWorkbook(Action<IXLWorksheet>? change = null) =>
         RisaWorkbook.Read(change, async path => (await new XlsmReader().ReadFullAsync(path, [], CancellationToken.None)).Model!);
@@ -51,7 +26,7 @@ public class EvtaroWriterTests(EvtaroWriterFixture fixture) : IClassFixture<Evta
     [Fact]
     public async Task A_model_read_from_a_workbook_is_written_and_read_back()
     {
-        var evtaro = await fixture.NewModelAsync();
+        var evtaro = await fixture.OpenEmptyAsync();
         var result = await new EvtaroWriter(evtaro).WriteAsync(await ReadWorkbook(), false, default);
 
         Assert.True(result.Success);
@@ -101,7 +76,7 @@ public class EvtaroWriterTests(EvtaroWriterFixture fixture) : IClassFixture<Evta
              new MemberPointLoad("F2", "L", "M1", -700, LoadDirection.LocalY, 0.5)],
             [new Combination("C1", "Strength 1.2D+1.6L", CombinationCategory.Strength, [new("D", 1.2), new("L", 1.6)])]);
 
-        var result = await new EvtaroWriter(await fixture.NewModelAsync()).WriteAsync(model, true, default);
+        var result = await new EvtaroWriter(await fixture.OpenEmptyAsync()).WriteAsync(model, true, default);
 
         Assert.True(result.Success);
         // A local-axis load is not written: a warning, and no out-of-balance warning follows.
@@ -119,7 +94,7 @@ public class EvtaroWriterTests(EvtaroWriterFixture fixture) : IClassFixture<Evta
     [InlineData(RigidLinkHandling.Skip, 4, 3)]
     public async Task Each_rigid_link_policy_writes_its_topology(RigidLinkHandling policy, int points, int members)
     {
-        var evtaro = await fixture.NewModelAsync();
+        var evtaro = await fixture.OpenEmptyAsync();
         var result = await new EvtaroWriter(evtaro).WriteAsync(await ReadWorkbook(), false, default, new EvtaroWriterOptions(policy));
 
         Assert.True(result.Success);
@@ -141,7 +116,7 @@ public class EvtaroWriterTests(EvtaroWriterFixture fixture) : IClassFixture<Evta
     [Fact]
     public async Task A_section_missing_from_the_catalog_is_an_error_and_nothing_is_written()
     {
-        var evtaro = await fixture.NewModelAsync();
+        var evtaro = await fixture.OpenEmptyAsync();
         var result = await new EvtaroWriter(evtaro).WriteAsync(await ReadWorkbook(s => s.Cell(3, 38).Value = "W14X999"), false, default);
 
         Assert.False(result.Success);
@@ -162,7 +137,7 @@ public class EvtaroWriterTests(EvtaroWriterFixture fixture) : IClassFixture<Evta
     {
         using var source = new CancellationTokenSource();
         var model = await ReadWorkbook();
-        var writer = new EvtaroWriter(await fixture.NewModelAsync(), new CancelOn("Writing 3 members", source));
+        var writer = new EvtaroWriter(await fixture.OpenEmptyAsync(), new CancelOn("Writing 3 members", source));
 
         await Assert.ThrowsAnyAsync<OperationCanceledException>(() => writer.WriteAsync(model, true, source.Token));
     }
