@@ -57,47 +57,70 @@ namespace EVTARO.API.Remoting
             }
         }
 
-        // Here rather than in EVTARO.API.Remoting.Sections, whose converter class is not partial.
-        internal static EVTARO.Rpc.Catalog.SectionGroup ToRpc(this Sections.SectionGroup sectionGroup)
+        /// <summary>
+        /// Converts the wire three-state value of a combination to the API type. Unlisted values throw.
+        /// </summary>
+        internal static Tristate ToApi(this EVTARO.Rpc.Loading.Tristate tristate)
         {
-            switch (sectionGroup)
+            switch (tristate)
             {
-                case Sections.SectionGroup.SG_W:
-                    return EVTARO.Rpc.Catalog.SectionGroup.SgW;
-                case Sections.SectionGroup.SG_HP:
-                    return EVTARO.Rpc.Catalog.SectionGroup.SgHp;
-                case Sections.SectionGroup.SG_S:
-                    return EVTARO.Rpc.Catalog.SectionGroup.SgS;
-                case Sections.SectionGroup.SG_WT:
-                    return EVTARO.Rpc.Catalog.SectionGroup.SgWt;
-                case Sections.SectionGroup.SG_C:
-                    return EVTARO.Rpc.Catalog.SectionGroup.SgC;
-                case Sections.SectionGroup.SG_MC:
-                    return EVTARO.Rpc.Catalog.SectionGroup.SgMc;
-                case Sections.SectionGroup.SG_L:
-                    return EVTARO.Rpc.Catalog.SectionGroup.SgL;
-                case Sections.SectionGroup.SG_2L:
-                    return EVTARO.Rpc.Catalog.SectionGroup.Sg2L;
-                case Sections.SectionGroup.SG_2LLBB:
-                    return EVTARO.Rpc.Catalog.SectionGroup.Sg2Llbb;
-                case Sections.SectionGroup.SG_2LSBB:
-                    return EVTARO.Rpc.Catalog.SectionGroup.Sg2Lsbb;
-                case Sections.SectionGroup.SG_2CBB:
-                    return EVTARO.Rpc.Catalog.SectionGroup.Sg2Cbb;
-                case Sections.SectionGroup.SG_HSSS:
-                    return EVTARO.Rpc.Catalog.SectionGroup.SgHsss;
-                case Sections.SectionGroup.SG_HSSR:
-                    return EVTARO.Rpc.Catalog.SectionGroup.SgHssr;
-                case Sections.SectionGroup.SG_HSSC:
-                    return EVTARO.Rpc.Catalog.SectionGroup.SgHssc;
-                case Sections.SectionGroup.SG_PIPE:
-                    return EVTARO.Rpc.Catalog.SectionGroup.SgPipe;
-                case Sections.SectionGroup.SG_BAR:
-                    return EVTARO.Rpc.Catalog.SectionGroup.SgBar;
-                case Sections.SectionGroup.SG_FLT:
-                    return EVTARO.Rpc.Catalog.SectionGroup.SgFlt;
-                case Sections.SectionGroup.SG_ROD:
-                    return EVTARO.Rpc.Catalog.SectionGroup.SgRod;
+                case EVTARO.Rpc.Loading.Tristate.Unknown:
+                    return Tristate.Unknown;
+                case EVTARO.Rpc.Loading.Tristate.None:
+                    return Tristate.None;
+                case EVTARO.Rpc.Loading.Tristate.Negative:
+                    return Tristate.Negative;
+                case EVTARO.Rpc.Loading.Tristate.Positive:
+                    return Tristate.Positive;
+                default:
+                    throw new InvalidEnumArgumentException();
+            }
+        }
+
+        /// <summary>
+        /// Converts a remote building direction of a member span; values other than the three
+        /// listed throw.
+        /// </summary>
+        internal static BuildingDirection ToApi(this EVTARO.Rpc.Structure.BuildingDirection buildingDirection)
+        {
+            switch (buildingDirection)
+            {
+                case EVTARO.Rpc.Structure.BuildingDirection.Unknown:
+                    return BuildingDirection.Unknown;
+                case EVTARO.Rpc.Structure.BuildingDirection.Direction1:
+                    return BuildingDirection.Direction1;
+                case EVTARO.Rpc.Structure.BuildingDirection.Direction2:
+                    return BuildingDirection.Direction2;
+                default:
+                    throw new InvalidEnumArgumentException();
+            }
+        }
+
+        /// <summary>
+        /// Wire-to-public only. An unlisted value throws InvalidEnumArgumentException.
+        /// </summary>
+        internal static CheckStatus ToApi(this EVTARO.Rpc.Solver.CheckStatus checkStatus)
+        {
+            switch (checkStatus)
+            {
+                case EVTARO.Rpc.Solver.CheckStatus.Unknown:
+                    return CheckStatus.Unknown;
+                case EVTARO.Rpc.Solver.CheckStatus.NotRequired:
+                    return CheckStatus.NotRequired;
+                case EVTARO.Rpc.Solver.CheckStatus.NotApplicable:
+                    return CheckStatus.NotApplicable;
+                case EVTARO.Rpc.Solver.CheckStatus.Pass:
+                    return CheckStatus.Pass;
+                case EVTARO.Rpc.Solver.CheckStatus.Warning:
+                    return CheckStatus.Warning;
+                case EVTARO.Rpc.Solver.CheckStatus.Fail:
+                    return CheckStatus.Fail;
+                case EVTARO.Rpc.Solver.CheckStatus.Invalid:
+                    return CheckStatus.Invalid;
+                case EVTARO.Rpc.Solver.CheckStatus.Beyond:
+                    return CheckStatus.Beyond;
+                case EVTARO.Rpc.Solver.CheckStatus.Error:
+                    return CheckStatus.Error;
                 default:
                     throw new InvalidEnumArgumentException();
             }

@@ -72,10 +72,10 @@ internal partial class StandInService
                 }
             }
             var supported = stored.Nodes.Where(node => node.IsSupporting).ToList();
+            var share = 1.0 / supported.Count;
             foreach (var loadcase in document.Loadcases)
             {
                 var applied = Applied(document, loadcase.Id);
-                var share = 1.0 / supported.Count;
                 stored.Results.Add(new StoredResults
                 {
                     LoadingId = loadcase.Id,

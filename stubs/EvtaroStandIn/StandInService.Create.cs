@@ -29,7 +29,7 @@ internal partial class StandInService
         }
     }
 
-    // One span from the start point to the end point; the releases are the span's degrees of freedom.
+    // One span from the start point to the end point, holding every degree of freedom but the released ones.
     public override Task<CreateMemberResponse> CreateMember(CreateMemberRequest request, ServerCallContext context)
     {
         if (request.SectionName != "" && !_catalog.Sections.Any(e => e.LongName == request.SectionName))

@@ -107,14 +107,8 @@ internal partial class StandInService
 
     public override Task<GetMemberSpanSolverElementsResponse> GetMemberSpanSolverElements(GetMemberSpanSolverElementsRequest request, ServerCallContext context)
     {
-        var response = new GetMemberSpanSolverElementsResponse();
-        var (stored, elements) = FindSpanElements(request.MemberId, request.SpanIndex, request.AnalysisType);
-        if (stored != null)
-        {
-            response.SolverModelId = stored.Model.Id;
-            response.Elements.AddRange(elements);
-        }
-        return Task.FromResult(response);
+        var (_, elements) = FindSpanElements(request.MemberId, request.SpanIndex, request.AnalysisType);
+        return Task.FromResult(new GetMemberSpanSolverElementsResponse { Elements = { elements } });
     }
 
     public override Task<GetMemberSpanSupportReactionResponse> GetMemberSpanSupportReaction(GetMemberSpanSupportReactionRequest request, ServerCallContext context)
@@ -136,8 +130,7 @@ internal partial class StandInService
         if (stored != null && elements.Count > 0)
         {
             var element = request.EndIndex == 0 ? elements[0].Index : elements[^1].Index;
-            var force = stored.Results
-                .Where(results => results.LoadingId.Equals(request.LoadingId) && results.SolverResultType == SolverResultType.Statics && results.LoadingResultType == request.LoadingResultType)
+            var force = StaticResults(stored, request.LoadingId, request.LoadingResultType)
                 .SelectMany(results => results.ElementForces)
                 .Where(forces => forces.Position == PositionAtElement.AtBeginningOfElement)
                 .SelectMany(forces => forces.Forces)
@@ -160,21 +153,25 @@ internal partial class StandInService
         {
             return ModelOperationStatus.Unknown;
         }
-        into.AddRange(entities(stored).Where(item => request.Indices.Count == 0 || request.Indices.Contains(index(item))));
+        into.AddRange(entities(stored).Where(item => Wanted(request.Indices, index(item))));
         return ModelOperationStatus.Success;
     }
 
     // The stored reactions of a node for a loading's static base results.
     private static IEnumerable<Force3d> Reactions(StoredSolverModel stored, Uuid loadingId, int node)
     {
-        return stored.Results
-            .Where(results => results.LoadingId.Equals(loadingId) && results.SolverResultType == SolverResultType.Statics
-                && results.LoadingResultType == EVTARO.Rpc.Enums.LoadingResultType.Base)
+        return StaticResults(stored, loadingId, EVTARO.Rpc.Enums.LoadingResultType.Base)
             .SelectMany(results => results.NodalForces)
             .Where(forces => forces.Type == NodalForceType.Reaction)
             .SelectMany(forces => forces.Forces)
             .Where(force => force.NodeIndex == node)
             .Select(force => force.Force);
+    }
+
+    // The static results the solver model stores for a loading and a result type.
+    private static IEnumerable<StoredResults> StaticResults(StoredSolverModel stored, Uuid loadingId, EVTARO.Rpc.Enums.LoadingResultType type)
+    {
+        return stored.Results.Where(results => results.LoadingId.Equals(loadingId) && results.SolverResultType == SolverResultType.Statics && results.LoadingResultType == type);
     }
 
     // The solver model of the analysis type and the 1D elements of the member's span in it, in order.

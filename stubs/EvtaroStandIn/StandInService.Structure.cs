@@ -107,5 +107,5 @@ internal partial class StandInService
 
     // The entities whose index the request names, in the document's order; all when it names none.
     private static IEnumerable<T> Select<T>(RepeatedField<T> entities, GetEntitiesRequest request, Func<T, int> index) where T : IMessage =>
-        entities.Where(e => request.Indices.Count == 0 || request.Indices.Contains(index(e)));
+        entities.Where(e => Wanted(request.Indices, index(e)));
 }

@@ -26,7 +26,7 @@ internal partial class StandInService : EvtaroRpcService.EvtaroRpcServiceBase
     {
         if (documentPath != null)
         {
-            Open(Read(File.ReadAllText(documentPath)), Path.GetFullPath(documentPath));
+            OpenPath(documentPath);
         }
     }
 
@@ -122,9 +122,10 @@ internal partial class StandInService : EvtaroRpcService.EvtaroRpcServiceBase
 
     public override Task<GetDocumentResponse> OpenDocument(OpenDocumentRequest request, ServerCallContext context)
     {
-        var document = Read(File.ReadAllText(request.Uri));
-        return Task.FromResult(Open(document, Path.GetFullPath(request.Uri)));
+        return Task.FromResult(OpenPath(request.Uri));
     }
+
+    private GetDocumentResponse OpenPath(string path) => Open(Read(File.ReadAllText(path)), Path.GetFullPath(path));
 
     public override Task<GetDocumentResponse> OpenDocumentFromFile(OpenDocumentFromFileRequest request, ServerCallContext context)
     {

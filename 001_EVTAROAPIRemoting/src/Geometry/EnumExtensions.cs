@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using EVTARO.API.Remoting.Geometry;
 using SegmentTypeApi = EVTARO.API.Remoting.Geometry.SegmentType;
 
 namespace EVTARO.API.Remoting.Geometry

@@ -13,8 +13,8 @@ namespace EVTARO.API.Remoting.Loading
             Rx = displacement.Rx;
             Ry = displacement.Ry;
             Rz = displacement.Rz;
-            Mov = new Geometry.Vector3D(new Rpc.Geometry.Vector3d { X = Mx, Y = My, Z = Mz });
-            Rot = new Geometry.Vector3D(new Rpc.Geometry.Vector3d { X = Rx, Y = Ry, Z = Rz });
+            Mov = new Geometry.Vector3D((Mx, My, Mz));
+            Rot = new Geometry.Vector3D((Rx, Ry, Rz));
         }
 
         public double Mx { get; }

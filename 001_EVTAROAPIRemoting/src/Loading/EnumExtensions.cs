@@ -1134,36 +1134,6 @@ namespace EVTARO.API.Remoting.Loading
     }
     #endregion
 
-    #region Tristate
-    /// <summary>
-    /// Converts the wire three-state value of a combination to the API type. Unlisted values throw.
-    /// </summary>
-    internal static Tristate ToApi(this Rpc.Loading.Tristate tristate)
-    {
-      switch (tristate)
-      {
-        case Rpc.Loading.Tristate.Unknown:
-          {
-            return Tristate.Unknown;
-          }
-        case Rpc.Loading.Tristate.None:
-          {
-            return Tristate.None;
-          }
-        case Rpc.Loading.Tristate.Negative:
-          {
-            return Tristate.Negative;
-          }
-        case Rpc.Loading.Tristate.Positive:
-          {
-            return Tristate.Positive;
-          }
-        default:
-          throw new InvalidEnumArgumentException();
-      }
-    }
-    #endregion
-
     #region LoadcaseType to Rpc
     /// <summary>
     /// Converts the API load case type to the wire type, the inverse of ToApi: SeismicElf goes as Seismic.

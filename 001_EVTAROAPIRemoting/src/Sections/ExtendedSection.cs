@@ -130,5 +130,50 @@ namespace EVTARO.API.Remoting.Sections
                     throw new InvalidOperationException();
             }
         }
+
+        internal static EVTARO.Rpc.Catalog.SectionGroup ToRpc(this SectionGroup sectionGroup)
+        {
+            switch (sectionGroup)
+            {
+                case SectionGroup.SG_W:
+                    return EVTARO.Rpc.Catalog.SectionGroup.SgW;
+                case SectionGroup.SG_HP:
+                    return EVTARO.Rpc.Catalog.SectionGroup.SgHp;
+                case SectionGroup.SG_S:
+                    return EVTARO.Rpc.Catalog.SectionGroup.SgS;
+                case SectionGroup.SG_WT:
+                    return EVTARO.Rpc.Catalog.SectionGroup.SgWt;
+                case SectionGroup.SG_C:
+                    return EVTARO.Rpc.Catalog.SectionGroup.SgC;
+                case SectionGroup.SG_MC:
+                    return EVTARO.Rpc.Catalog.SectionGroup.SgMc;
+                case SectionGroup.SG_L:
+                    return EVTARO.Rpc.Catalog.SectionGroup.SgL;
+                case SectionGroup.SG_2L:
+                    return EVTARO.Rpc.Catalog.SectionGroup.Sg2L;
+                case SectionGroup.SG_2LLBB:
+                    return EVTARO.Rpc.Catalog.SectionGroup.Sg2Llbb;
+                case SectionGroup.SG_2LSBB:
+                    return EVTARO.Rpc.Catalog.SectionGroup.Sg2Lsbb;
+                case SectionGroup.SG_2CBB:
+                    return EVTARO.Rpc.Catalog.SectionGroup.Sg2Cbb;
+                case SectionGroup.SG_HSSS:
+                    return EVTARO.Rpc.Catalog.SectionGroup.SgHsss;
+                case SectionGroup.SG_HSSR:
+                    return EVTARO.Rpc.Catalog.SectionGroup.SgHssr;
+                case SectionGroup.SG_HSSC:
+                    return EVTARO.Rpc.Catalog.SectionGroup.SgHssc;
+                case SectionGroup.SG_PIPE:
+                    return EVTARO.Rpc.Catalog.SectionGroup.SgPipe;
+                case SectionGroup.SG_BAR:
+                    return EVTARO.Rpc.Catalog.SectionGroup.SgBar;
+                case SectionGroup.SG_FLT:
+                    return EVTARO.Rpc.Catalog.SectionGroup.SgFlt;
+                case SectionGroup.SG_ROD:
+                    return EVTARO.Rpc.Catalog.SectionGroup.SgRod;
+                default:
+                    throw new System.ComponentModel.InvalidEnumArgumentException();
+            }
+        }
     }
 }

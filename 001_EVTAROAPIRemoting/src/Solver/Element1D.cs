@@ -1,5 +1,3 @@
-using System;
-
 using EVTARO.API.Remoting.Common;
 using EVTARO.API.Remoting.Geometry;
 using EVTARO.API.Remoting.Materials;
@@ -18,7 +16,7 @@ namespace EVTARO.API.Remoting.Solver
         private readonly IVector3D[] _rigidOffsets;
         private readonly double[] _rigidZones;
 
-        internal Element1D(Rpc.EvtaroRpcService.EvtaroRpcServiceClient client, Guid solverModelId, Rpc.Solver.Element1d element) : base(element.Index)
+        internal Element1D(Rpc.Solver.Element1d element) : base(element.Index)
         {
             _nodes = new[] { element.StartNode, element.EndNode };
             Active = element.Active;

@@ -6,7 +6,7 @@ namespace EVTARO.API.Remoting.Solver
     /// <summary>
     /// Extension methods for converting between RPC and API enum types.
     /// </summary>
-    internal static partial class EnumExtensions
+    internal static class EnumExtensions
     {
         /// <summary>
         /// Maps a wire analysis type to its public form, one member to the same-named member. A

@@ -112,7 +112,7 @@ namespace EVTARO.API.Remoting.Solver
                 return Enumerable.Empty<IElement1D>();
             }
 
-            return response.Elements.Select(element => new Element1D(client, Id, element)).ToList();
+            return response.Elements.Select(element => new Element1D(element)).ToList();
         }
 
         public async Task<IEnumerable<IElement2D>> GetElement2DAsync(IEnumerable<int> indices)

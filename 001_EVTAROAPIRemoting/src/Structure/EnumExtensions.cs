@@ -504,24 +504,5 @@ namespace EVTARO.API.Remoting.Structure
                     throw new InvalidEnumArgumentException();
             }
         }
-
-        /// <summary>
-        /// Converts a remote building direction of a member span; values other than the three
-        /// listed throw.
-        /// </summary>
-        internal static BuildingDirection ToApi(this Rpc.Structure.BuildingDirection buildingDirection)
-        {
-            switch (buildingDirection)
-            {
-                case Rpc.Structure.BuildingDirection.Unknown:
-                    return BuildingDirection.Unknown;
-                case Rpc.Structure.BuildingDirection.Direction1:
-                    return BuildingDirection.Direction1;
-                case Rpc.Structure.BuildingDirection.Direction2:
-                    return BuildingDirection.Direction2;
-                default:
-                    throw new InvalidEnumArgumentException();
-            }
-        }
     }
 }

@@ -85,8 +85,7 @@ namespace EVTARO.API.Remoting.Structure
                 AnalysisType = analysisType.ToRpc()
             };
             var response = await client.GetMemberSpanSolverElementsAsync(request);
-            var solverModelId = response.SolverModelId.ToApi();
-            return response.Elements.Select(element => (IElement1D)new Element1D(client, solverModelId, element)).ToList();
+            return response.Elements.Select(element => (IElement1D)new Element1D(element)).ToList();
         }
 
         public async Task<IEnumerable<IForce3DGlobal>> GetSupportReactionAsync(int endIndex, AnalysisType analysisType, Guid loadingId, bool reduceAxialLoad)
