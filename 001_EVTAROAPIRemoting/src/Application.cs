@@ -121,6 +121,8 @@ public sealed class Application : IDisposable
         // help stopping the listener task with proper unsubscription
         try
         {
+            // Connected is set by the listener once its version check passes: wait for that first.
+            Task.WaitAny(InitializationTask, _eventListenerTask);
             if (Connected)
             {
                 _client.UnsubscribeFromEvents(new UnsubscribeEventRequest());

@@ -66,12 +66,14 @@ public static class ApplicationFactory
         }
         catch
         {
+            await channel.ShutdownAsync();
             return null;
         }
 
         // Covers a connect that returns without throwing but leaves the channel not ready.
         if (channel.State != ChannelState.Ready)
         {
+            await channel.ShutdownAsync();
             return null;
         }
 

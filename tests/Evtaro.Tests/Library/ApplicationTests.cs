@@ -85,6 +85,14 @@ public class ApplicationTests(ApplicationFixture fixture) : IClassFixture<Applic
     }
 
     [Fact]
+    public async Task Dispose_right_after_connecting_unsubscribes_and_returns()
+    {
+        // Disposed before the listener's version check has passed. Shutting down the process's last
+        // channel takes Grpc.Core up to about 10 s.
+        await Task.Run(async () => (await ApplicationFactory.ConnectToRunningApplicationAsync(fixture.StandIn.Port))!.Dispose()).WaitAsync(3 * Timeout);
+    }
+
+    [Fact]
     public async Task Opens_by_path_saves_closes_and_opens_from_a_file()
     {
         using var application = await fixture.StandIn.ConnectAsync();
