@@ -97,10 +97,8 @@ public sealed class Application : IDisposable
 
     public async Task<IDocument> GetDocumentAsync()
     {
-        // Both calls use the same client instance the document keeps.
-        var rpcClient = _client;
         var response = await _client.GetDocumentAsync(new GetRequest());
-        return new Document.Document(rpcClient, response);
+        return new Document.Document(_client, response);
     }
 
     public async Task<IDocument> OpenDocumentAsync(string uri, bool allowUserInteraction)

@@ -24,10 +24,10 @@ public static class ApplicationFactory
                 if (RpcVersion.IsCompatible(rpcVersionKeyName))
                 {
                     using var rpcVersionKey = rootKey.OpenSubKey(rpcVersionKeyName, true);
-                    var (waiters, portKeyNames) = ParseKeyNames(rpcVersionKey?.GetSubKeyNames() ?? []);
+                    var (connectTasks, portKeyNames) = ParseKeyNames(rpcVersionKey?.GetSubKeyNames() ?? []);
                     // All ports under one version are tried in parallel, each limited to a 5
                     // second connect.
-                    var connectedApplications = await Task.WhenAll(waiters);
+                    var connectedApplications = await Task.WhenAll(connectTasks);
 
 
                     // Results and portKeyNames share indexes because ParseKeyNames adds to both

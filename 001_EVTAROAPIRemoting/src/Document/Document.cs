@@ -19,11 +19,11 @@ namespace EVTARO.API.Remoting.Document
     {
         private readonly EvtaroRpcService.EvtaroRpcServiceClient _client;
 
-        internal Document(EvtaroRpcService.EvtaroRpcServiceClient client, GetDocumentResponse document)
+        internal Document(EvtaroRpcService.EvtaroRpcServiceClient client, GetDocumentResponse response)
         {
             _client = client;
-            ModelId = document.ModelId.ToApi();
-            Path = document.Path;
+            ModelId = response.ModelId.ToApi();
+            Path = response.Path;
         }
 
         public Guid ModelId { get; }

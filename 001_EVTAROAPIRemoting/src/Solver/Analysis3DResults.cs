@@ -99,7 +99,7 @@ namespace EVTARO.API.Remoting.Solver
         /// Unlike the other getters, the result is not materialised with ToList, so each
         /// enumeration re-runs the projection and builds new ElementEndForces objects.
         /// </summary>
-        private async Task<IEnumerable<IElementEndForces>> GetElementEndForcesAsync(Guid id, Loading.LoadingResultType lrt, PositionAtElement pae, IEnumerable<int> indices)
+        private async Task<IEnumerable<IElementEndForces>> GetElementEndForcesAsync(Guid id, Loading.LoadingResultType lrt, PositionAtElement positionAtElement, IEnumerable<int> indices)
         {
             if (!_client.TryGetTarget(out var client))
             {
@@ -110,7 +110,7 @@ namespace EVTARO.API.Remoting.Solver
             {
                 SolverModelId = _solverModelId.ToRpc(),
                 RequestedAnalysis = _analysisType.ToRpc(),
-                PositionAtElement = pae,
+                PositionAtElement = positionAtElement,
                 LoadingId = id.ToRpc(),
                 LoadingResultType = lrt.ToRpc(),
                 SolverResultType = SolverResultType.Statics,
@@ -162,7 +162,7 @@ namespace EVTARO.API.Remoting.Solver
             return response.NodeDisplacements.Select(displacement => new NodalDisplacement(displacement)).ToList();
         }
 
-        private async Task<IEnumerable<INodalForce>> GetNodalForceAsync(Guid id, Loading.LoadingResultType lrt, NodalForceType nft, IEnumerable<int> indices)
+        private async Task<IEnumerable<INodalForce>> GetNodalForceAsync(Guid id, Loading.LoadingResultType lrt, NodalForceType nodalForceType, IEnumerable<int> indices)
         {
             if (!_client.TryGetTarget(out var client))
             {
@@ -173,7 +173,7 @@ namespace EVTARO.API.Remoting.Solver
             {
                 SolverModelId = _solverModelId.ToRpc(),
                 RequestedAnalysis = _analysisType.ToRpc(),
-                NodalForceType = nft,
+                NodalForceType = nodalForceType,
                 LoadingId = id.ToRpc(),
                 LoadingResultType = lrt.ToRpc(),
                 SolverResultType = SolverResultType.Statics,

@@ -8,18 +8,18 @@ namespace EVTARO.API.Remoting.Solver
     /// </summary>
     internal class StiffnessData : IStiffnessData
     {
-        internal StiffnessData(global::EVTARO.Rpc.Solver.StiffnessData stiffness)
+        internal StiffnessData(global::EVTARO.Rpc.Solver.StiffnessData stiffnessData)
         {
-            Type = stiffness.SpringStiffness.ToApi();
-            Stiffness = stiffness.Stiffness;
-            StiffnessTension = stiffness.StiffnessTension;
-            MaxForceTension = stiffness.MaxForceTension;
-            StiffnessCompression = stiffness.StiffnessCompression;
-            MaxForceCompression = stiffness.MaxForceCompression;
+            Type = stiffnessData.SpringStiffness.ToApi();
+            Stiffness = stiffnessData.Stiffness;
+            StiffnessTension = stiffnessData.StiffnessTension;
+            MaxForceTension = stiffnessData.MaxForceTension;
+            StiffnessCompression = stiffnessData.StiffnessCompression;
+            MaxForceCompression = stiffnessData.MaxForceCompression;
             // Both percentages are stored as sent; nothing here checks their range or that they
             // agree with Type.
-            NominallyPinnedPercentage = stiffness.NominallyPinnedPercentage;
-            NominallyFixedPercentage = stiffness.NominallyFixedPercentage;
+            NominallyPinnedPercentage = stiffnessData.NominallyPinnedPercentage;
+            NominallyFixedPercentage = stiffnessData.NominallyFixedPercentage;
         }
 
         public SpringStiffness Type { get; }

@@ -26,9 +26,9 @@ internal static class Circle
     {
         var angle = Circle.LocalX2Angle(localX, radius, localXOffset, clockwise);
         // Uses the plane axes with zero rotation, so angle zero lies along the plane's local x.
-        var (pointCdsFace, pointXDirCds, pointYDirCds) = GetCirclePlaneLcs(centre, normal);
-        var pointCLocal = Circle.GetPointOnCirclePlane(angle, radius);
-        return PointLocal2Global(pointCLocal, pointCdsFace, pointXDirCds, pointYDirCds);
+        var (origin, xAxis, yAxis) = GetCirclePlaneLcs(centre, normal);
+        var localPoint = Circle.GetPointOnCirclePlane(angle, radius);
+        return PointLocal2Global(localPoint, origin, xAxis, yAxis);
     }
 
     internal static Point2D GetPointOnCircle(double localX, Point2D centre, double radius, double localXOffset, bool clockwise)
@@ -45,8 +45,8 @@ internal static class Circle
     /// </summary>
     internal static Point GetCircleTangentAtPoint(Point point, Point centre, Point normal, bool clockwise)
     {
-        var normalizedVectorPointToCentre = GetNormalized(Subtract(point, centre));
-        return clockwise ? CrossProduct(normalizedVectorPointToCentre, normal) : CrossProduct(normal, normalizedVectorPointToCentre);
+        var centreToPointVector = GetNormalized(Subtract(point, centre));
+        return clockwise ? CrossProduct(centreToPointVector, normal) : CrossProduct(normal, centreToPointVector);
     }
 
     /// <summary>

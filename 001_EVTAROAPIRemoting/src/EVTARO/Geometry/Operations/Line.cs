@@ -21,8 +21,8 @@ internal static class Line
         }
 
         // Values outside 0 to length extrapolate beyond the segment.
-        var l_rel = localX / lengthAbs;
-        return (pt0.Item1 + directionVector.Item1 * l_rel, pt0.Item2 + directionVector.Item2 * l_rel, pt0.Item3 + directionVector.Item3 * l_rel);
+        var fraction = localX / lengthAbs;
+        return (pt0.Item1 + directionVector.Item1 * fraction, pt0.Item2 + directionVector.Item2 * fraction, pt0.Item3 + directionVector.Item3 * fraction);
     }
 
     internal static Point[] GetAxisAtPointAbs(double rotationAroundX, bool forceVertical, Point pt0, Point pt1)

@@ -19,11 +19,11 @@ internal static class Plane
     internal static (Point xDir, Point yDir) GetPlaneLocalAxis(Point normal, double rotation)
     {
         // Local x is horizontal, perpendicular to both global Z and the normal.
-        var XDir = CrossProduct(GlobalZ, normal);
+        var unnormalizedXDir = CrossProduct(GlobalZ, normal);
         Point xdir, ydir;
 
         // A normal along global Z leaves the cross product near zero, so global X is used.
-        if (Magnitude(XDir) < 1e-06)
+        if (Magnitude(unnormalizedXDir) < 1e-06)
         {
             xdir = GlobalX;
             // Math.Sign keeps the axes right-handed for an upward or downward normal; a zero
@@ -32,7 +32,7 @@ internal static class Plane
         }
         else
         {
-            xdir = GetNormalized(XDir);
+            xdir = GetNormalized(unnormalizedXDir);
             // Unit length only if normal is unit.
             ydir = CrossProduct(normal, xdir);
         }

@@ -46,8 +46,8 @@ internal static class Vector
     internal static Point GetNormalized(Point vector)
     {
         double magnitude = Magnitude(vector);
-        double num = magnitude < 1e-06 ? 1 : 1 / magnitude;
-        return (vector.Item1 * num, vector.Item2 * num, vector.Item3 * num);
+        double scale = magnitude < 1e-06 ? 1 : 1 / magnitude;
+        return (vector.Item1 * scale, vector.Item2 * scale, vector.Item3 * scale);
     }
 
     /// <summary>
