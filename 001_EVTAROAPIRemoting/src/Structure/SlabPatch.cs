@@ -4,9 +4,6 @@ using System.Linq;
 using EVTARO.API.Remoting.Common;
 using EVTARO.API.Remoting.Geometry;
 using EVTARO.API.Remoting.Reinforcement;
-using EnumReinforcementSize = EVTARO.API.Remoting.Reinforcement.EnumExtensions;
-using EnumUsedReinforcement = EVTARO.API.Remoting.Reinforcement.EnumExtensions;
-using EnumSlabSurface = EVTARO.API.Remoting.Structure.EnumExtensions;
 using static EVTARO.Rpc.Helpers;
 
 namespace EVTARO.API.Remoting.Structure

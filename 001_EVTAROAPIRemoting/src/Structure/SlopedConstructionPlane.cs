@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using EVTARO.API.Remoting.Common;
-using Rpc = EVTARO.Rpc.Structure;
-using EnumPlaneType = EVTARO.API.Remoting.Structure.EnumExtensions;
 
 namespace EVTARO.API.Remoting.Structure
 {

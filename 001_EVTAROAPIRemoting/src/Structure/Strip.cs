@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using EVTARO.API.Remoting.Geometry;
 using EVTARO.API.Remoting.Reinforcement;
-using EnumReinforcementGeometry = EVTARO.API.Remoting.Reinforcement.EnumExtensions;
 using EVTARO.Rpc.Geometry;
 
 namespace EVTARO.API.Remoting.Structure

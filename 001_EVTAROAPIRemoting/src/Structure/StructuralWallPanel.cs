@@ -2,12 +2,7 @@ using System;
 using EVTARO.API.Remoting.Common;
 using EVTARO.API.Remoting.Geometry;
 using EVTARO.API.Remoting.Materials;
-using EnumWallPanelAlignment = EVTARO.API.Remoting.Structure.EnumExtensions;
-using EnumCrackedOption = EVTARO.API.Remoting.Materials.EnumExtensions;
-using EnumConcreteType = EVTARO.API.Remoting.Materials.EnumExtensions;
-using EnumConcreteDensityClass = EVTARO.API.Remoting.Materials.EnumExtensions;
 using Segment3DBase = EVTARO.API.Remoting.Geometry.Segment3DBase;
-using Rpc = EVTARO.Rpc.Structure;
 using static EVTARO.Rpc.Helpers;
 
 
@@ -35,8 +30,6 @@ namespace EVTARO.API.Remoting.Structure
       BottomSegment = Segment3DBase.ToApi(wallPanel.BottomSegment);
       ConcreteType = wallPanel.ConcreteType.ToApi();
       ConcreteDensityClass = wallPanel.ConcreteDensityClass.ToApi();
-      // The type name is fully qualified because this constructor also uses other Materials
-      // members through the enum aliases.
       Material = new EVTARO.API.Remoting.Materials.Material(wallPanel.Material);
       AssumeCracked = wallPanel.AssumeCracked.ToApi();
       ExtensionLeftEnd = wallPanel.ExtensionLeftEnd;

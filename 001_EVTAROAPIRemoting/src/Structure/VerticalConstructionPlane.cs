@@ -1,5 +1,4 @@
 using EVTARO.API.Remoting.Common;
-using Rpc = EVTARO.Rpc.Structure;
 
 namespace EVTARO.API.Remoting.Structure
 {

@@ -1,6 +1,4 @@
 using EVTARO.API.Remoting.Common;
-using EnumWindDecompositionTarget = EVTARO.API.Remoting.Structure.EnumExtensions;
-using Rpc = EVTARO.Rpc.Structure;
 
 namespace EVTARO.API.Remoting.Structure
 {
