@@ -1,5 +1,5 @@
 // The EVTARO stand-in: a plain replacement for the EVTARO structural-design desktop program, which
-// these machines lack. It serves the library's RPC contract (001_EVTAROAPIRemoting/protos) on
+// these machines lack. It serves the library's RPC contract (EVTARO.API.Remoting/protos) on
 // 127.0.0.1 from one document held in memory and kept as JSON (standin.proto). It is no structural
 // analysis program: it stores what it is given and answers reads from it.
 //

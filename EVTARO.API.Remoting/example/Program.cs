@@ -1,7 +1,7 @@
 // The library's example: connects to the EVTARO program (or its stand-in) on a port, opens a
 // document and prints what its model holds.
 //
-// dotnet run --project 001_EVTAROAPIRemoting/example -- PORT DOCUMENT.json
+// dotnet run --project EVTARO.API.Remoting/example -- PORT DOCUMENT.json
 using EVTARO.API.Remoting;
 using EVTARO.API.Remoting.Loading;
 using EVTARO.API.Remoting.Solver;
