@@ -70,9 +70,9 @@ public static class EquilibriumReport
             (double Fx, double Fy, double Fz) applied = (0, 0, 0);
             // A reaction row whose name matches no loadcase, or whose loadcase has no counted
             // loads, is compared against zero applied force.
-            if (loadcasesByName.TryGetValue(reactionTotal.LoadcaseName, out var lcId) && appliedByLcId.TryGetValue(lcId, out var a))
+            if (loadcasesByName.TryGetValue(reactionTotal.LoadcaseName, out var lcId) && appliedByLcId.TryGetValue(lcId, out var appliedTotal))
             {
-                applied = a;
+                applied = appliedTotal;
             }
 
             // Each axis compares absolute totals, so only magnitudes must agree within toleranceN;
@@ -147,10 +147,10 @@ public static class EquilibriumReport
         // The average of the end magnitudes gives the exact resultant for both uniform and
         // linearly varying loads; 2 and 4 k/ft over 10 ft give 30 k.
         var avgMagnitude = (d.StartMagnitude + d.EndMagnitude) / 2.0;
-        var loadedFoot = avgMagnitude * loadedLength;
+        var resultant = avgMagnitude * loadedLength;
 
         // The resulting total force is placed on one global axis by its direction.
-        return DirectionVector(d.Direction, loadedFoot);
+        return DirectionVector(d.Direction, resultant);
     }
 
     /// <summary>

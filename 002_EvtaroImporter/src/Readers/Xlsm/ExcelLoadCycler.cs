@@ -53,8 +53,8 @@ internal sealed class ExcelLoadCycler : IDisposable
 
         app.Calculation = XlCalculationAutomatic;
         dynamic workbook = _workbook!;
-        _softwareInputSheet = workbook.Sheets["SoftwareInput"];
-        _inputsSheet = workbook.Sheets["Inputs"];
+        _softwareInputSheet = workbook.Sheets[BandMap.SoftwareInputSheet];
+        _inputsSheet = workbook.Sheets[BandMap.InputsSheet];
         ((dynamic)_softwareInputSheet!).Activate();
     }
 

@@ -51,8 +51,8 @@ public sealed class XlsmReader : IStructuralModelReader
         _progress?.Report("Reading workbook (preview)...");
 
         var collector = new ErrorCollector();
-        using var wb = new XLWorkbook(sourcePath);
-        var sheet = wb.Worksheet("SoftwareInput");
+        using var workbook = new XLWorkbook(sourcePath);
+        var sheet = workbook.Worksheet(BandMap.SoftwareInputSheet);
 
         // Only BLC names + row counts. No coordinate/material translation is run.
         var blcResult = ReadBasicLoadCases(sheet, collector);
@@ -61,9 +61,9 @@ public sealed class XlsmReader : IStructuralModelReader
             blcResult.Loadcases
                 .Select(lc => new BasicLoadCasePreview(lc.Name, lc.Type))
                 .ToList(),
-            CountFilteredRows(sheet, 11),
-            CountFilteredRows(sheet, 33),
-            CountFilteredRows(sheet, 55),
+            CountFilteredRows(sheet, BandMap.Nodes.LabelCol),
+            CountFilteredRows(sheet, BandMap.Members.LabelCol),
+            CountFilteredRows(sheet, BandMap.Combinations.DescriptionCol),
             collector.Errors));
     }
 
@@ -78,7 +78,7 @@ public sealed class XlsmReader : IStructuralModelReader
     }
 
     // ------------------------------------------------------------------
-    // Real implementation
+    // Full read
     // ------------------------------------------------------------------
 
     private static ReadResult DoReadFull(
@@ -104,11 +104,11 @@ public sealed class XlsmReader : IStructuralModelReader
         {
             // Resolve the layout before any cell read; a layout problem is
             // reported as an error.
-            IXLWorksheet nodesSheet = workbook.Worksheet("SoftwareInput");
-            IXLWorksheet inputsSheet = workbook.Worksheet("Inputs");
+            IXLWorksheet softwareInputSheet = workbook.Worksheet(BandMap.SoftwareInputSheet);
+            IXLWorksheet inputsSheet = workbook.Worksheet(BandMap.InputsSheet);
             try
             {
-                layout = WorkbookLayoutDetector.Detect(nodesSheet, inputsSheet);
+                layout = WorkbookLayoutDetector.Detect(softwareInputSheet, inputsSheet);
             }
             catch (InvalidDataException ex)
             {
@@ -118,25 +118,25 @@ public sealed class XlsmReader : IStructuralModelReader
 
             // Stale-export detection runs before any block is parsed so a half-refreshed export
             // area fails fast instead of producing misleading per-cell errors.
-            DetectStaleExports(nodesSheet, collector);
+            DetectStaleExports(softwareInputSheet, collector);
             // Any error so far (layout or stale export) stops phase 1 before the node and member
             // blocks are read.
             if (collector.HasErrors)
                 return new ReadResult(null, collector.Errors, collector.DeferredItems);
 
-            nodes = ReadNodes(nodesSheet, collector);
+            nodes = ReadNodes(softwareInputSheet, collector);
             var nodeLabels = nodes.Select(n => n.Id).ToHashSet(StringComparer.Ordinal);
 
-            (members, sections, materials, rigidLinks) = ReadMembers(nodesSheet, collector, nodeLabels, options);
+            (members, sections, materials, rigidLinks) = ReadMembers(softwareInputSheet, collector, nodeLabels, options);
             var memberLabels = members.Select(m => m.Id).ToHashSet(StringComparer.Ordinal);
-            supports = ReadBoundaryConditions(nodesSheet, collector, nodeLabels);
-            blcs = ReadBasicLoadCases(nodesSheet, collector);
-            combinations = ReadCombinations(nodesSheet, collector, blcs);
+            supports = ReadBoundaryConditions(softwareInputSheet, collector, nodeLabels);
+            blcs = ReadBasicLoadCases(softwareInputSheet, collector);
+            combinations = ReadCombinations(softwareInputSheet, collector, blcs);
 
             // The detector resolves the column indices of the member advanced
             // (release) block.
             var memberReleases = ReadMemberAdvancedData(
-                nodesSheet, collector, memberLabels, layout.MemberAdvanced);
+                softwareInputSheet, collector, memberLabels, layout.MemberAdvanced);
             // Releases are applied as a separate rebuild because Member is immutable; members with
             // no recognized release on either end keep null Start/End releases and import as
             // rigid.
@@ -151,7 +151,7 @@ public sealed class XlsmReader : IStructuralModelReader
             return new ReadResult(null, collector.Errors, collector.DeferredItems);
 
         // Phase 2 — only if the user actually selected BLCs to include.
-        var structuralLoadsLocal = (IReadOnlyList<Load>)Array.Empty<Load>();
+        IReadOnlyList<Load> loads = Array.Empty<Load>();
         if (blcsToInclude.Count > 0)
         {
             var memberLabelSet = members.Select(m => m.Id).ToHashSet(StringComparer.Ordinal);
@@ -161,7 +161,7 @@ public sealed class XlsmReader : IStructuralModelReader
             // The label sets are rebuilt here rather than reusing nodeLabels/memberLabels from the
             // using block, because members may have been replaced by ApplyReleases and those
             // locals are out of scope.
-            structuralLoadsLocal = RunOnSta(() => CollectLoads(
+            loads = RunOnSta(() => CollectLoads(
                 sourcePath, blcsToInclude, memberLabelSet, nodeLabelSet, blcIdSet,
                 layout, collector, progress, ct));
 
@@ -178,7 +178,7 @@ public sealed class XlsmReader : IStructuralModelReader
             members: members,
             supports: supports,
             loadcases: blcs.Loadcases,
-            loads: structuralLoadsLocal,
+            loads: loads,
             combinations: combinations,
             rigidLinks);
 
@@ -201,7 +201,7 @@ public sealed class XlsmReader : IStructuralModelReader
         {
             int n = 0;
             // Row 3 is the first data row in every block on this sheet; rows 1 and 2 are headers.
-            for (int r = 3; r <= lastRow; r++)
+            for (int r = BandMap.DataStartRow; r <= lastRow; r++)
             {
                 if (!string.IsNullOrWhiteSpace(sheet.Cell(r, col).GetString()))
                     n++;
@@ -210,9 +210,9 @@ public sealed class XlsmReader : IStructuralModelReader
         }
 
         int sourceNodes = CountWithText(3);
-        int exportNodes = CountWithText(11);
+        int exportNodes = CountWithText(BandMap.Nodes.LabelCol);
         int sourceMembers = CountWithText(18);
-        int exportMembers = CountWithText(33);
+        int exportMembers = CountWithText(BandMap.Members.LabelCol);
 
         // Only a source count larger than the export count is treated as stale; an export with
         // extra rows passes. Example: 40 source nodes but 38 export nodes raises the error.
@@ -235,9 +235,9 @@ public sealed class XlsmReader : IStructuralModelReader
         var seen = new HashSet<string>(StringComparer.Ordinal);
         int lastRow = sheet.LastRowUsed()?.RowNumber() ?? 0;
 
-        for (int r = 3; r <= lastRow; r++)
+        for (int r = BandMap.DataStartRow; r <= lastRow; r++)
         {
-            string? label = ReadString(sheet.Cell(r, 11));
+            string? label = ReadString(sheet.Cell(r, BandMap.Nodes.LabelCol));
             if (label == null)
                 continue;
 
@@ -245,21 +245,21 @@ public sealed class XlsmReader : IStructuralModelReader
             // so members still resolve to the first coordinates.
             if (!seen.Add(label))
             {
-                errors.AddError(Loc(sheet, r, 11), $"Duplicate Node label '{label}'.");
+                errors.AddError(Loc(sheet, r, BandMap.Nodes.LabelCol), $"Duplicate Node label '{label}'.");
                 continue;
             }
 
-            if (!TryReadNumber(sheet.Cell(r, 12), out double xFt))
-            { errors.AddError(Loc(sheet, r, 12), $"Node '{label}': X coordinate is not numeric."); continue; }
-            if (!TryReadNumber(sheet.Cell(r, 13), out double yFt))
-            { errors.AddError(Loc(sheet, r, 13), $"Node '{label}': Y coordinate is not numeric."); continue; }
-            if (!TryReadNumber(sheet.Cell(r, 14), out double zFt))
-            { errors.AddError(Loc(sheet, r, 14), $"Node '{label}': Z coordinate is not numeric."); continue; }
+            if (!TryReadNumber(sheet.Cell(r, BandMap.Nodes.XCol), out double xFt))
+            { errors.AddError(Loc(sheet, r, BandMap.Nodes.XCol), $"Node '{label}': X coordinate is not numeric."); continue; }
+            if (!TryReadNumber(sheet.Cell(r, BandMap.Nodes.YCol), out double yFt))
+            { errors.AddError(Loc(sheet, r, BandMap.Nodes.YCol), $"Node '{label}': Y coordinate is not numeric."); continue; }
+            if (!TryReadNumber(sheet.Cell(r, BandMap.Nodes.ZCol), out double zFt))
+            { errors.AddError(Loc(sheet, r, BandMap.Nodes.ZCol), $"Node '{label}': Z coordinate is not numeric."); continue; }
 
             // Feet to millimeters.
-            double xMm = xFt * 304.8;
-            double yMm = yFt * 304.8;
-            double zMm = zFt * 304.8;
+            double xMm = xFt * UnitFactors.FtToMm;
+            double yMm = yFt * UnitFactors.FtToMm;
+            double zMm = zFt * UnitFactors.FtToMm;
 
             // Converted to millimetres first, then mapped from RISA axes to EVTARO axes.
             var (evtaroX, evtaroY, evtaroZ) = AxisTransform.Position(xMm, yMm, zMm);
@@ -294,37 +294,37 @@ public sealed class XlsmReader : IStructuralModelReader
         int skippedPlaceholders = 0; // type=0 or section=0; these are blank template rows
         int skippedUnrecognized = 0; // counted only when SkipUnrecognizedMembers is true
         int lastRow = sheet.LastRowUsed()?.RowNumber() ?? 0;
-        for (int r = 3; r <= lastRow; r++)
+        for (int r = BandMap.DataStartRow; r <= lastRow; r++)
         {
-            string? label = ReadString(sheet.Cell(r, 33));
+            string? label = ReadString(sheet.Cell(r, BandMap.Members.LabelCol));
             if (label == null)
                 continue;
 
-            string? typeIn = ReadString(sheet.Cell(r, 39));
+            string? typeIn = ReadString(sheet.Cell(r, BandMap.Members.TypeCol));
 
             // Template rows pre-populated with type='0' or section='0' reserve
             // panel slots without importing them; skip them silently.
             if (typeIn == "0")
             { skippedPlaceholders++; continue; }
-            // Column 38 is the section cell, the same cell read into sectionName below.
-            if (ReadString(sheet.Cell(r, 38)) == "0")
+            // This is the section cell, the same cell read into sectionName below.
+            if (ReadString(sheet.Cell(r, BandMap.Members.SectionCol)) == "0")
             { skippedPlaceholders++; continue; }
 
             if (!seenLabels.Add(label))
             {
-                errors.AddError(Loc(sheet, r, 33), $"Duplicate Member label '{label}'.");
+                errors.AddError(Loc(sheet, r, BandMap.Members.LabelCol), $"Duplicate Member label '{label}'.");
                 continue;
             }
 
-            string? iNode = ReadString(sheet.Cell(r, 34));
-            string? jNode = ReadString(sheet.Cell(r, 35));
-            string? kNode = ReadString(sheet.Cell(r, 36));
-            string? sectionName = ReadString(sheet.Cell(r, 38));
-            string? materialName = ReadString(sheet.Cell(r, 41));
+            string? iNode = ReadString(sheet.Cell(r, BandMap.Members.INodeCol));
+            string? jNode = ReadString(sheet.Cell(r, BandMap.Members.JNodeCol));
+            string? kNode = ReadString(sheet.Cell(r, BandMap.Members.KNodeCol));
+            string? sectionName = ReadString(sheet.Cell(r, BandMap.Members.SectionCol));
+            string? materialName = ReadString(sheet.Cell(r, BandMap.Members.MaterialCol));
 
             // A blank or non-numeric beta angle silently becomes 0 because the result of
             // TryReadNumber is discarded.
-            _ = TryReadNumber(sheet.Cell(r, 37), out double betaAngleValue);
+            _ = TryReadNumber(sheet.Cell(r, BandMap.Members.RotateCol), out double betaAngleValue);
 
             // A RIGID section or a RIGID material alone makes the row a rigid link; it never
             // enters the member, section or material lists, so loads on it are counted as orphans
@@ -336,16 +336,14 @@ public sealed class XlsmReader : IStructuralModelReader
             {
                 if (iNode == null || !nodeLabels.Contains(iNode))
                 {
-                    string location = Loc(sheet, r, 34);
-                    AddMemberIssue(location,
+                    AddMemberIssue(Loc(sheet, r, BandMap.Members.INodeCol),
                         $"Rigid link '{label}': I Node '{iNode ?? "(blank)"}' is missing or unknown.");
                     if (options.SkipUnrecognizedMembers) skippedUnrecognized++;
                     continue;
                 }
                 if (jNode == null || !nodeLabels.Contains(jNode))
                 {
-                    string location = Loc(sheet, r, 35);
-                    AddMemberIssue(location,
+                    AddMemberIssue(Loc(sheet, r, BandMap.Members.JNodeCol),
                         $"Rigid link '{label}': J Node '{jNode ?? "(blank)"}' is missing or unknown.");
                     if (options.SkipUnrecognizedMembers) skippedUnrecognized++;
                     continue;
@@ -366,7 +364,7 @@ public sealed class XlsmReader : IStructuralModelReader
                     $"compound section '{sectionName}' — define once in EVTARO's section database " +
                     $"(Home → Materials → Sections → Manage Sections → {category} → Add). " +
                     $"Then re-import.",
-                    Loc(sheet, r, 38),
+                    Loc(sheet, r, BandMap.Members.SectionCol),
                     iNode,
                     jNode,
                     sectionName));
@@ -378,21 +376,19 @@ public sealed class XlsmReader : IStructuralModelReader
             bool memberIssue = false;
             if (iNode == null || !nodeLabels.Contains(iNode))
             {
-                string location = Loc(sheet, r, 34);
-                AddMemberIssue(location, $"Member '{label}': I Node '{iNode ?? "(blank)"}' is missing or unknown.");
+                AddMemberIssue(Loc(sheet, r, BandMap.Members.INodeCol), $"Member '{label}': I Node '{iNode ?? "(blank)"}' is missing or unknown.");
                 memberIssue = true;
             }
             if (jNode == null || !nodeLabels.Contains(jNode))
             {
-                string location = Loc(sheet, r, 35);
-                AddMemberIssue(location, $"Member '{label}': J Node '{jNode ?? "(blank)"}' is missing or unknown.");
+                AddMemberIssue(Loc(sheet, r, BandMap.Members.JNodeCol), $"Member '{label}': J Node '{jNode ?? "(blank)"}' is missing or unknown.");
                 memberIssue = true;
             }
             if (kNode != null)
             {
                 // Orientation by K Node is not supported; any non-blank K Node
                 // is treated as an issue.
-                AddMemberIssue(Loc(sheet, r, 36),
+                AddMemberIssue(Loc(sheet, r, BandMap.Members.KNodeCol),
                     $"Member '{label}': non-blank K Node ('{kNode}') — orientation by K-node is not supported in v1.");
                 memberIssue = true;
             }
@@ -402,15 +398,14 @@ public sealed class XlsmReader : IStructuralModelReader
             MemberType type = MemberType.Beam;
             if (!MemberTypeFromRisaType.TryMap(typeIn, out type))
             {
-                string location = Loc(sheet, r, 39);
-                AddMemberIssue(location, $"Member '{label}': unrecognized Type '{typeIn ?? "(blank)"}'.");
+                AddMemberIssue(Loc(sheet, r, BandMap.Members.TypeCol), $"Member '{label}': unrecognized Type '{typeIn ?? "(blank)"}'.");
                 memberIssue = true;
             }
 
             Section? section = null;
             if (sectionName == null)
             {
-                AddMemberIssue(Loc(sheet, r, 38), $"Member '{label}': missing section.");
+                AddMemberIssue(Loc(sheet, r, BandMap.Members.SectionCol), $"Member '{label}': missing section.");
                 memberIssue = true;
             }
             else if (!sectionByName.TryGetValue(sectionName, out section))
@@ -418,7 +413,7 @@ public sealed class XlsmReader : IStructuralModelReader
                 (string Name, SectionGroup Group)? sectionMapping = SectionNameTranslator.Translate(sectionName);
                 if (!sectionMapping.HasValue)
                 {
-                    AddMemberIssue(Loc(sheet, r, 38),
+                    AddMemberIssue(Loc(sheet, r, BandMap.Members.SectionCol),
                         $"Member '{label}': unrecognized section '{sectionName}'.");
                     memberIssue = true;
                 }
@@ -432,14 +427,14 @@ public sealed class XlsmReader : IStructuralModelReader
             Material? material = null;
             if (materialName == null)
             {
-                AddMemberIssue(Loc(sheet, r, 41), $"Member '{label}': missing material.");
+                AddMemberIssue(Loc(sheet, r, BandMap.Members.MaterialCol), $"Member '{label}': missing material.");
                 memberIssue = true;
             }
             else if (!materialByName.TryGetValue(materialName, out material))
             {
                 if (!MaterialNameTranslator.TryTranslate(materialName, out var evtaroMaterial))
                 {
-                    AddMemberIssue(Loc(sheet, r, 41),
+                    AddMemberIssue(Loc(sheet, r, BandMap.Members.MaterialCol),
                         $"Member '{label}': unrecognized material '{materialName}'.");
                     memberIssue = true;
                 }
@@ -548,30 +543,30 @@ public sealed class XlsmReader : IStructuralModelReader
         var seenNodes = new HashSet<string>(StringComparer.Ordinal);
         int lastRow = sheet.LastRowUsed()?.RowNumber() ?? 0;
 
-        for (int r = 3; r <= lastRow; r++)
+        for (int r = BandMap.DataStartRow; r <= lastRow; r++)
         {
-            string? nodeLabel = ReadString(sheet.Cell(r, 44));
+            string? nodeLabel = ReadString(sheet.Cell(r, BandMap.BoundaryConditions.NodeLabelCol));
             if (nodeLabel == null)
                 continue;
 
             if (!nodeLabels.Contains(nodeLabel))
             {
-                errors.AddError(Loc(sheet, r, 44), $"Boundary condition at unknown node '{nodeLabel}'.");
+                errors.AddError(Loc(sheet, r, BandMap.BoundaryConditions.NodeLabelCol), $"Boundary condition at unknown node '{nodeLabel}'.");
                 continue;
             }
             // Only the first boundary condition for a node is kept; later rows for the same node
             // are errors.
             if (!seenNodes.Add(nodeLabel))
             {
-                errors.AddError(Loc(sheet, r, 44), $"Duplicate boundary condition for node '{nodeLabel}'.");
+                errors.AddError(Loc(sheet, r, BandMap.BoundaryConditions.NodeLabelCol), $"Duplicate boundary condition for node '{nodeLabel}'.");
                 continue;
             }
 
             // X/Y/Z cells hold either "Reaction" (= fixed) or a number (= spring stiffness)
             // or blank (= free in that DOF). Numeric values are not supported in v1.
-            if (!TryParseRestraintFlag(sheet.Cell(r, 45), errors, nodeLabel, "X", out bool hasX)
-                || !TryParseRestraintFlag(sheet.Cell(r, 46), errors, nodeLabel, "Y", out bool hasY)
-                || !TryParseRestraintFlag(sheet.Cell(r, 47), errors, nodeLabel, "Z", out bool hasZ))
+            if (!TryParseRestraintFlag(sheet.Cell(r, BandMap.BoundaryConditions.XCol), errors, nodeLabel, "X", out bool hasX)
+                || !TryParseRestraintFlag(sheet.Cell(r, BandMap.BoundaryConditions.YCol), errors, nodeLabel, "Y", out bool hasY)
+                || !TryParseRestraintFlag(sheet.Cell(r, BandMap.BoundaryConditions.ZCol), errors, nodeLabel, "Z", out bool hasZ))
                 continue;
 
             // Only translations are ever restrained; all rotation DOFs are released regardless of
@@ -632,9 +627,9 @@ public sealed class XlsmReader : IStructuralModelReader
         int position = 0;
 
         int lastRow = sheet.LastRowUsed()?.RowNumber() ?? 0;
-        for (int r = 3; r <= lastRow; r++)
+        for (int r = BandMap.DataStartRow; r <= lastRow; r++)
         {
-            string? desc = ReadString(sheet.Cell(r, 49));
+            string? desc = ReadString(sheet.Cell(r, BandMap.Loadcases.DescriptionCol));
             if (desc == null)
                 continue;
 
@@ -651,18 +646,18 @@ public sealed class XlsmReader : IStructuralModelReader
 
             if (!seenNames.Add(desc))
             {
-                errors.AddError(Loc(sheet, r, 49), $"Duplicate BLC description '{desc}'.");
+                errors.AddError(Loc(sheet, r, BandMap.Loadcases.DescriptionCol), $"Duplicate BLC description '{desc}'.");
                 byPosition[position] = null;
                 continue;
             }
 
-            string? categoryIn = ReadString(sheet.Cell(r, 50));
+            string? categoryIn = ReadString(sheet.Cell(r, BandMap.Loadcases.CategoryCol));
             LoadcaseType type = LoadcaseType.Other;
             if (!LoadcaseTypeFromCategory.TryMap(categoryIn, out type))
             {
                 // Unknown categories pass through but warn so engineers
                 // know something didn't map cleanly.
-                errors.AddWarning(Loc(sheet, r, 50),
+                errors.AddWarning(Loc(sheet, r, BandMap.Loadcases.CategoryCol),
                     $"BLC '{desc}': unrecognized Category '{categoryIn ?? "(blank)"}', defaulting to Other.");
             }
 
@@ -683,9 +678,9 @@ public sealed class XlsmReader : IStructuralModelReader
         var seenNames = new HashSet<string>(StringComparer.Ordinal);
         int lastRow = sheet.LastRowUsed()?.RowNumber() ?? 0;
 
-        for (int r = 3; r <= lastRow; r++)
+        for (int r = BandMap.DataStartRow; r <= lastRow; r++)
         {
-            string? desc = ReadString(sheet.Cell(r, 55));
+            string? desc = ReadString(sheet.Cell(r, BandMap.Combinations.DescriptionCol));
             if (desc == null)
                 continue;
 
@@ -699,7 +694,7 @@ public sealed class XlsmReader : IStructuralModelReader
                 // Cosmetic only — both copies of the name would be ambiguous for downstream
                 // editing but the import data is otherwise consistent. Allow with a warning
                 // instead of failing the whole read.
-                errors.AddWarning(Loc(sheet, r, 55),
+                errors.AddWarning(Loc(sheet, r, BandMap.Combinations.DescriptionCol),
                     $"Duplicate Combination description '{desc}' — using the first occurrence; ignoring this row.");
                 continue;
             }
@@ -709,9 +704,9 @@ public sealed class XlsmReader : IStructuralModelReader
             var terms = new List<CombinationTerm>();
             // Nine term slots, each a BLC#/factor column pair starting at column 59: slot 0 uses
             // 59/60, slot 8 uses 75/76.
-            for (int t = 0; t < 9; t++)
+            for (int t = 0; t < BandMap.Combinations.TermCount; t++)
             {
-                int blcCol = 59 + t * 2;
+                int blcCol = BandMap.Combinations.FirstTermBlcCol + t * 2;
                 int factorCol = blcCol + 1;
                 IXLCell blcCell = sheet.Cell(r, blcCol);
                 IXLCell factorCell = sheet.Cell(r, factorCol);
@@ -786,7 +781,7 @@ public sealed class XlsmReader : IStructuralModelReader
         int skippedNoMember = 0;
 
         int lastRow = sheet.LastRowUsed()?.RowNumber() ?? 0;
-        for (int r = 3; r <= lastRow; r++)
+        for (int r = BandMap.DataStartRow; r <= lastRow; r++)
         {
             string? memberLabel = ReadString(sheet.Cell(r, layout.LabelCol));
             if (memberLabel == null) continue;
@@ -1011,7 +1006,7 @@ public sealed class XlsmReader : IStructuralModelReader
         int labelCol = layout.MemberLabelCol;
         int locEndCol = layout.EndLocCol;
         object[,] block = cycler.BulkRead(
-            3,
+            BandMap.DataStartRow,
             Phase2MaxScanRow,
             labelCol,
             locEndCol);
@@ -1021,7 +1016,7 @@ public sealed class XlsmReader : IStructuralModelReader
         {
             // Block row 1 is sheet row 3, so block row i maps to sheet row i + 2 in error
             // locations.
-            int rowIndex = 3 + (i - 1);
+            int rowIndex = BandMap.DataStartRow + (i - 1);
 
             string? label = CellAsString(block, i, 1);
             if (label == null) continue;
@@ -1060,8 +1055,8 @@ public sealed class XlsmReader : IStructuralModelReader
 
             var (dir, sign) = dirMaybe.Value;
             // kip/in → N/mm.
-            double startMagEvtaro = startMag.Value * 175.12683 * sign;
-            double endMagEvtaro = endMag.Value * 175.12683 * sign;
+            double startMagEvtaro = startMag.Value * UnitFactors.KipPerInchToNPerMm * sign;
+            double endMagEvtaro = endMag.Value * UnitFactors.KipPerInchToNPerMm * sign;
 
             // Start and end positions are passed through as read; they are not
             // reordered.
@@ -1091,7 +1086,7 @@ public sealed class XlsmReader : IStructuralModelReader
         int nodeCol = layout.NodeLabelCol;
         int magCol = layout.MagnitudeCol;
         object[,] block = cycler.BulkRead(
-            3,
+            BandMap.DataStartRow,
             Phase2MaxScanRow,
             nodeCol,
             magCol);
@@ -1099,7 +1094,7 @@ public sealed class XlsmReader : IStructuralModelReader
 
         for (int i = 1; i <= lastRow; i++)
         {
-            int rowIndex = 3 + (i - 1);
+            int rowIndex = BandMap.DataStartRow + (i - 1);
 
             string? nodeLabel = CellAsString(block, i, 1);
             if (nodeLabel == null) continue;
@@ -1139,7 +1134,7 @@ public sealed class XlsmReader : IStructuralModelReader
 
             var (dir, sign) = dirMaybe.Value;
             // kip → N.
-            double mag = magnitude.Value * 4448.222 * sign;
+            double mag = magnitude.Value * UnitFactors.KipsToN * sign;
 
             // Only the component matching the direction is set; a direction outside X/Y/Z yields
             // an all-zero force.
@@ -1173,14 +1168,14 @@ public sealed class XlsmReader : IStructuralModelReader
         int labelCol = layout.MemberLabelCol;
         int locCol = layout.LocationCol;
         object[,] block = cycler.BulkRead(
-            3,
+            BandMap.DataStartRow,
             Phase2MaxScanRow,
             labelCol,
             locCol);
         int lastRow = block.GetLength(0);
         for (int i = 1; i <= lastRow; i++)
         {
-            int rowIndex = 3 + (i - 1);
+            int rowIndex = BandMap.DataStartRow + (i - 1);
 
             string? label = CellAsString(block, i, 1);
             if (label == null) continue;
@@ -1216,7 +1211,7 @@ public sealed class XlsmReader : IStructuralModelReader
 
             var (dir, sign) = dirMaybe.Value;
             // kip → N.
-            double magEvtaro = magnitude.Value * 4448.222 * sign;
+            double magEvtaro = magnitude.Value * UnitFactors.KipsToN * sign;
 
             loadId++;
             loads.Add(new MemberPointLoad(
@@ -1269,13 +1264,13 @@ public sealed class XlsmReader : IStructuralModelReader
             case long l: return l;
             case decimal m: return (double)m;
             case string s:
-                if (double.TryParse(s, NumberStyles.Any, CultureInfo.InvariantCulture, out var p))
-                    return p;
+                if (double.TryParse(s, NumberStyles.Any, CultureInfo.InvariantCulture, out var parsed))
+                    return parsed;
                 break;
         }
         // Last-resort parse of the value's text for any other boxed type.
-        if (double.TryParse(v.ToString(), NumberStyles.Any, CultureInfo.InvariantCulture, out var d2))
-            return d2;
+        if (double.TryParse(v.ToString(), NumberStyles.Any, CultureInfo.InvariantCulture, out var parsedText))
+            return parsedText;
         return null;
     }
 
@@ -1319,7 +1314,7 @@ public sealed class XlsmReader : IStructuralModelReader
     {
         int lastRow = sheet.LastRowUsed()?.RowNumber() ?? 0;
         int count = 0;
-        for (int r = 3; r <= lastRow; r++)
+        for (int r = BandMap.DataStartRow; r <= lastRow; r++)
         {
             if (ReadString(sheet.Cell(r, filterCol)) != null)
                 count++;
