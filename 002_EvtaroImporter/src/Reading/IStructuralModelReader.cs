@@ -11,7 +11,7 @@ public interface IStructuralModelReader
     Task<ReadResult> ReadFullAsync(string sourcePath, IReadOnlyCollection<string> blcsToInclude, CancellationToken ct);
 }
 
-/// <summary>The category of a surfaced read problem (REQ-09).</summary>
+/// <summary>The category of a surfaced read problem.</summary>
 public enum ReadErrorSeverity
 {
     /// <summary>
@@ -31,20 +31,20 @@ public enum ReadErrorSeverity
 
 /// <summary>
 /// A surfaced read problem — carried in <see cref="ReadResult"/> /
-/// <see cref="PreviewResult"/>, never thrown for a bad individual entity (REQ-09).
+/// <see cref="PreviewResult"/>, never thrown for a bad individual entity.
 /// Warnings and errors share this record, and Severity tells them apart.
 /// </summary>
 public sealed record ReadError(ReadErrorSeverity Severity, string Location, string Message);
 
 /// <summary>
-/// A construct the importer recognised but does not interpret (REQ-13): a
+/// A construct the importer recognised but does not interpret: a
 /// modeller tools beam subdivision or a built-up section. Carried alongside the
-/// assembled model so the builder can skip it explicitly (INT-03), and so the
+/// assembled model so the builder can skip it explicitly, and so the
 /// sheets layout can surface the skip.
 /// </summary>
 public enum DeferredItemKind
 {
-    /// <summary>A subdivided member (REQ-13): a modeller tools beam chain.</summary>
+    /// <summary>A subdivided member: a modeller tools beam chain.</summary>
     SubdividedMember,
     /// <summary>Rigid link / diaphragm constraint.</summary>
     RigidLink,
@@ -56,10 +56,10 @@ public enum DeferredItemKind
 }
 
 /// <summary>
-/// A construct the importer recognised but does not interpret (REQ-13). <paramref name="MemberId"/>
-/// is what the builder keys the skip on (INT-03 — the chain's first Mark ID);
+/// A construct the importer recognised but does not interpret. <paramref name="MemberId"/>
+/// is what the builder keys the skip on (the chain's first Mark ID);
 /// the rest are for reporting, including the internal node Mark IDs across the
-/// chain (plan.md § Key Decisions D9).
+/// chain.
 /// </summary>
 public sealed record DeferredItem(
     DeferredItemKind Kind,
@@ -73,8 +73,7 @@ public sealed record DeferredItem(
 /// <summary>
 /// The metadata a preview exposes without promoting the open connection — the
 /// available Basic Load Cases ("which files" client model) plus the file's
-/// NODE/MEMBER/LCOMB counts, so the GUI can render the setup panel (REQ-08,
-/// PRV-02/04/05).
+/// NODE/MEMBER/LCOMB counts, so the GUI can render the setup panel.
 /// </summary>
 public sealed record PreviewResult(
     IReadOnlyList<BasicLoadCasePreview> AvailableBlcs,
@@ -86,7 +85,7 @@ public sealed record PreviewResult(
 /// <summary>A Basic Load Case in the open file — its identity and how it's classified.</summary>
 public sealed record BasicLoadCasePreview(string Name, LoadcaseType Type);
 
-/// <summary>The full read result — the assembled model plus any surfaced errors (REQ-09).</summary>
+/// <summary>The full read result — the assembled model plus any surfaced errors.</summary>
 public sealed record ReadResult(
     StructuralModel? Model,
     IReadOnlyList<ReadError> Errors,
