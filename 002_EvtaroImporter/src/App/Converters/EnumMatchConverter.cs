@@ -18,7 +18,7 @@ public sealed class EnumMatchConverter : IValueConverter
 
     public object ConvertBack(object? value, Type targetType, object? parameter, CultureInfo culture)
     {
-        if (value is bool b && b && parameter is not null && targetType.IsEnum)
+        if (value is bool isChecked && isChecked && parameter is not null && targetType.IsEnum)
             return Enum.Parse(targetType, parameter.ToString()!);
         return Binding.DoNothing;
     }

@@ -18,8 +18,8 @@ public sealed class SeverityToBrushConverter : IValueConverter
     /// </summary>
     static SeverityToBrushConverter()
     {
-        ((Freezable)ErrorBrush).Freeze();
-        ((Freezable)WarningBrush).Freeze();
+        ErrorBrush.Freeze();
+        WarningBrush.Freeze();
     }
 
     /// <summary>
